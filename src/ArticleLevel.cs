@@ -1,0 +1,137 @@
+using CarnivoreEat;
+
+using System;
+
+using System.Collections;
+
+
+using System.Linq;
+
+
+
+using DG.Tweening;
+
+using LitJson;
+
+using UnityEngine;
+
+using UnityEngine.EventSystems;
+
+using UnityEngine.SceneManagement;
+
+using UnityEngine.UI;
+
+using MiliSdk;
+
+// Token: 0x02000088 RID: 136
+public class ArticleLevel : UIAlertLayer
+{
+    // Token: 0x04000365 RID: 869
+    public Text[] Article;
+
+    // Token: 0x06000514 RID: 1300 RVA: 0x00040A3C File Offset: 0x0003EC3C
+    private void Start()
+    {
+        MiliSdkUtil.GetInstance().CreateAd("level_start", null);
+        dbAccess component = _gameManager.UIMain.gameObject.GetComponent<dbAccess>();
+        component.OpenDB("test3.db");
+        ArrayList arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=1  and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
+        if (MainUIManager.LargeCheckpointRecord == "1")
+        {
+            arrayList = component.SingleSelectWhere(string.Concat(new string[]
+            {
+                "SELECT name FROM minorlevel WHERE level=",
+                MainUIManager.MinorCheckpointRecord1,
+                " and majorhurdles=",
+                MainUIManager.LargeCheckpointRecord
+            }));
+        }
+        else if (MainUIManager.LargeCheckpointRecord == "2")
+        {
+            arrayList = component.SingleSelectWhere(string.Concat(new string[]
+            {
+                "SELECT name FROM minorlevel WHERE level=",
+                MainUIManager.MinorCheckpointRecord2,
+                " and majorhurdles=",
+                MainUIManager.LargeCheckpointRecord
+            }));
+        }
+        else if (MainUIManager.LargeCheckpointRecord == "-1")
+        {
+            arrayList = component.SingleSelectWhere(string.Concat(new string[]
+            {
+                "SELECT name FROM minorlevel WHERE level=",
+                MainUIManager.MinorCheckpointRecord_1,
+                " and majorhurdles=",
+                MainUIManager.LargeCheckpointRecord
+            }));
+        }
+        string[] array = (string[])arrayList[0];
+        string[] LV = array[0].Split(new char[]
+        {
+            '_'
+        });
+        component.CloseDB();
+        base.StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate
+        {
+            if (define.isChineseVersion)
+            {
+                if (MainUIManager.LargeCheckpointRecordFake == "1")
+                {
+                    this.Article[0].text = "第" + MainUIManager.MinorCheckpointRecord1 + "关";
+                    this.Article[1].text = LV[0];
+                }
+                else if (MainUIManager.LargeCheckpointRecordFake == "2")
+                {
+                    if (int.Parse(MainUIManager.MinorCheckpointRecord2) == 40)
+                    {
+                        this.Article[0].text = "您一共浪费了" + this._playerCache._playerData.TheAmountOfMeat + "条肉";
+                        this.Article[1].text = "后续更精彩";
+                    }
+                    else
+                    {
+                        this.Article[0].text = "第" + MainUIManager.MinorCheckpointRecord2 + "关";
+                        this.Article[1].text = LV[0];
+                    }
+                }
+                else if (MainUIManager.LargeCheckpointRecord == "-1")
+                {
+                    this.Article[0].text = "第" + MainUIManager.MinorCheckpointRecord_1 + "关";
+                    this.Article[1].text = LV[0];
+                }
+            }
+            else if (MainUIManager.LargeCheckpointRecordFake == "1")
+            {
+                this.Article[0].text = "LV" + MainUIManager.MinorCheckpointRecord1;
+                this.Article[1].text = LV[1];
+            }
+            else if (MainUIManager.LargeCheckpointRecordFake == "2")
+            {
+                if (int.Parse(MainUIManager.MinorCheckpointRecord2) == 40)
+                {
+                    this.Article[0].text = "Congratulations！Totally,You wasted " + this._playerCache._playerData.TheAmountOfMeat + " chunk.";
+                    this.Article[1].text = " There are more exciting later~";
+                }
+                else
+                {
+                    this.Article[0].text = "LV" + MainUIManager.MinorCheckpointRecord2;
+                    this.Article[1].text = LV[1];
+                }
+            }
+            else if (MainUIManager.LargeCheckpointRecord == "-1")
+            {
+                this.Article[0].text = "LV" + MainUIManager.MinorCheckpointRecord_1;
+                this.Article[1].text = LV[1];
+            }
+        }, 0.5f));
+        base.StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate
+        {
+            this._maskLayer.CleanAlert(kAlertTypes.set);
+        }, 2.8f));
+    }
+
+    // Token: 0x06000515 RID: 1301 RVA: 0x0004112E File Offset: 0x0003F32E
+    private void Update()
+    {
+    }
+}

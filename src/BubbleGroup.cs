@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class BubbleGroup : MonoBehaviour {
+    public GameObject Obj;
+	// Use this for initialization
+	void Start () {
+        for(int i = 0; i < 50; i++)
+        {
+            way();
+        }
+	}
+    void way()
+    {
+        GameObject SDa = Instantiate(Obj);
+        SDa.SetActive(true);
+        SDa.transform.SetParent(gameObject.transform, false);
+        SDa.transform.position = new Vector3(Random.Range(-20, 20) / 10f, Random.Range(-10, 30) / 10f, SDa.transform.position.z);
+        float qwe = Random.Range(150, 300) / 1000f;
+        way(SDa, qwe);
+    }
+    void way(GameObject bubble, float data)
+    {
+        StartCoroutine(DelayToInvoke.DelayToInvokeDo(()=> {
+            StartCoroutine(DelayToInvoke.DelayToInvokeDo(()=> {
+            if(bubble.transform.localScale.x > data)
+            {
+
+            }
+            else
+            {
+                    bubble.transform.localScale += new Vector3(0.01f, 0.01f, 1);
+                    way(bubble, data);
+            }
+            }, 0.1f));     
+        }, Random.Range(10, 100) / 100f));
+    }
+    // Update is called once per frame
+    void Update () {
+		
+	}
+}

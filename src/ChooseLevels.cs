@@ -1,0 +1,228 @@
+using CarnivoreEat;
+
+using System;
+
+using System.Collections;
+
+
+
+
+
+using DG.Tweening;
+
+using LitJson;
+
+using UnityEngine;
+
+using UnityEngine.EventSystems;
+
+using UnityEngine.SceneManagement;
+
+using UnityEngine.UI;
+
+using MiliSdk;
+
+// Token: 0x02000080 RID: 128
+public class ChooseLevels : UIAlertLayer
+{
+    // Token: 0x04000321 RID: 801
+    public static int currentPage;
+
+    // Token: 0x04000323 RID: 803
+    public GameObject pos;
+
+    // Token: 0x04000324 RID: 804
+    public GameObject obj;
+
+    // Token: 0x04000325 RID: 805
+    public GameObject Hint;
+
+    // Token: 0x04000327 RID: 807
+    public GameObject pos1;
+
+    // Token: 0x04000328 RID: 808
+    public GameObject obj1;
+
+    // Token: 0x04000329 RID: 809
+    private static int _int;
+
+    // Token: 0x0400032A RID: 810
+    public static int _intData;
+
+    // Token: 0x04000326 RID: 806
+    public Button pageDown;
+
+    // Token: 0x0400032C RID: 812
+    public Button previousPage;
+
+    // Token: 0x0400032F RID: 815
+    private int intGame;
+
+    // Token: 0x04000330 RID: 816
+    private int gameOBJ;
+
+    // Token: 0x04000331 RID: 817
+    public Button goBack;
+
+    // Token: 0x04000332 RID: 818
+    private ArrayList AList;
+
+    // Token: 0x060004F8 RID: 1272 RVA: 0x0003DC28 File Offset: 0x0003BE28
+    private void Start()
+    {
+        this.gameOBJ = 20;
+        ChooseLevels._int = 1;
+        ChooseLevels._intData = 1;
+        this.intGame = this._gameManager.MinorCheckpointRecordNume;
+        if (MainUIManager.LargeCheckpointRecordFake == "1")
+        {
+            this.intGame = 60;
+        }
+        else if (MainUIManager.LargeCheckpointRecordFake == "2")
+        {
+            this.intGame -= 60;
+        }
+        else if (MainUIManager.LargeCheckpointRecordFake == "3")
+        {
+            this.intGame -= 120;
+        }
+        else if (MainUIManager.LargeCheckpointRecordFake == "4")
+        {
+            this.intGame -= 180;
+        }
+        if (this.intGame % 20 == 0)
+        {
+            ChooseLevels._intData = this.intGame / 20;
+        }
+        else
+        {
+            ChooseLevels._intData = this.intGame / 20 + 1;
+        }
+        dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        component.OpenDB("test3.db");
+        this.AList = component.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
+        component.CloseDB();
+        if (MainUIManager.LargeCheckpointRecordFake != MainUIManager.LargeCheckpointRecord)
+        {
+            for (int i = 0; i < this.AList.Count; i++)
+            {
+                string[] array = (string[])this.AList[i];
+                if (array[3] != "2")
+                {
+                    if (int.Parse(array[2]) % 20 == 0)
+                    {
+                        ChooseLevels._int = int.Parse(array[2]) / 20;
+                    }
+                    else
+                    {
+                        ChooseLevels._int = int.Parse(array[2]) / 20 + 1;
+                    }
+                    break;
+                }
+            }
+        }
+        else
+        {
+            if (MainUIManager.LargeCheckpointRecordFake == "1")
+            {
+                if (int.Parse(MainUIManager.MinorCheckpointRecord1) % 20 == 0)
+                {
+                    ChooseLevels._int = int.Parse(MainUIManager.MinorCheckpointRecord1) / 20;
+                }
+                else
+                {
+                    ChooseLevels._int = int.Parse(MainUIManager.MinorCheckpointRecord1) / 20 + 1;
+                }
+            }
+            if (MainUIManager.LargeCheckpointRecordFake == "2")
+            {
+                if (int.Parse(MainUIManager.MinorCheckpointRecord2) % 20 == 0)
+                {
+                    ChooseLevels._int = int.Parse(MainUIManager.MinorCheckpointRecord2) / 20;
+                }
+                else
+                {
+                    ChooseLevels._int = int.Parse(MainUIManager.MinorCheckpointRecord2) / 20 + 1;
+                }
+            }
+        }
+        for (int j = 1; j < ChooseLevels._intData; j++)
+        {
+            GameObject page = UnityEngine.Object.Instantiate<GameObject>(this.obj1);
+            page.transform.SetParent(this.pos1.transform, true);
+            page.name = j.ToString();
+        }
+        for (int k = 0; k < ChooseLevels._intData; k++)
+        {
+            this.gameOBJ = 20 * (k + 1);
+            if (this.gameOBJ > this.intGame)
+            {
+                this.gameOBJ = this.intGame;
+            }
+            for (int l = (k + 1) * 20 - 20; l < this.gameOBJ; l++)
+            {
+                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.pos1.transform.Find(k.ToString() + "/GameObject").GetChild(0).gameObject);
+                gameObject.transform.SetParent(this.pos1.transform.Find(k.ToString() + "/GameObject"), true);
+                gameObject.SetActive(true);
+                gameObject.transform.Find("Text").GetComponent<Text>().text = (l + 1).ToString();
+                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                if (MainUIManager.LargeCheckpointRecord == "1" && MainUIManager.LargeCheckpointRecordFake == "1")
+                {
+                    if (gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord1)
+                    {
+                        gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+                    }
+                }
+                else if (MainUIManager.LargeCheckpointRecord == "2" && MainUIManager.LargeCheckpointRecordFake == "2" && gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord2)
+                {
+                    gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+                }
+                string[] array2 = (string[])this.AList[l];
+                kAlert KA = define.ParseEnum<kAlert>(array2[3]);
+                this.state(KA, gameObject.GetComponent<Image>());
+            }
+        }
+        this.pos1.transform.parent.GetComponent<FScrollPage.FScrollPage>().Init(ChooseLevels._int - 1);
+        this.goBack.onClick.AddListener(delegate
+        {
+            this._maskLayer.RemoveOnlyAlert(kAlertTypes.ChooseLevels);
+        });
+    }
+
+    // Token: 0x060004F9 RID: 1273 RVA: 0x000405E9 File Offset: 0x0003E7E9
+    private void Update()
+    {
+    }
+
+    // Token: 0x060004FA RID: 1274 RVA: 0x0003E400 File Offset: 0x0003C600
+    private void state(kAlert KA, Image mg)
+    {
+        switch (KA)
+        {
+            case kAlert.Lock:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000015") as Texture2D);
+                    mg.transform.Find("Text").gameObject.SetActive(false);
+                    mg.transform.Find("Image (1)").gameObject.SetActive(true);
+                    mg.GetComponent<Button>().enabled = false;
+                    break;
+                }
+            case kAlert.Unlock:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    break;
+                }
+            case kAlert.PassABarrier:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    mg.transform.Find("Image").gameObject.SetActive(true);
+                    break;
+                }
+            case kAlert.JumpOff:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    break;
+                }
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using CarnivoreEat;
+
+using System;
+
+using System.Collections;
+
+
+
+
+
+using DG.Tweening;
+
+using LitJson;
+
+using UnityEngine;
+
+using UnityEngine.EventSystems;
+
+using UnityEngine.SceneManagement;
+
+using UnityEngine.UI;
+
+using MiliSdk;
+
+// Token: 0x02000081 RID: 129
+public class ChooseLevels1 : UIAlertLayer
+{
+    // Token: 0x0400033E RID: 830
+    private ArrayList AList;
+
+    // Token: 0x04000335 RID: 821
+    public GameObject pos1;
+
+    // Token: 0x04000336 RID: 822
+    public GameObject obj;
+
+    // Token: 0x04000337 RID: 823
+    public Button goBack;
+
+    // Token: 0x06000500 RID: 1280 RVA: 0x00041480 File Offset: 0x0003F680
+    private void Start()
+    {
+        dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        component.OpenDB("test3.db");
+        this.AList = component.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
+        component.CloseDB();
+        for (int i = 0; i < 10; i++)
+        {
+            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.obj);
+            gameObject.transform.SetParent(this.pos1.transform, true);
+            gameObject.SetActive(true);
+            gameObject.transform.Find("Text").GetComponent<Text>().text = (i + 1).ToString();
+            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+            if (MainUIManager.LargeCheckpointRecord == "-1" && gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord_1)
+            {
+                gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+            }
+            string[] array = (string[])this.AList[i];
+            kAlert KA = define.ParseEnum<kAlert>(array[3]);
+            this.state(KA, gameObject.GetComponent<Image>());
+        }
+        this.goBack.onClick.AddListener(delegate
+        {
+            this._maskLayer.RemoveOnlyAlert(kAlertTypes.ChooseLevels1);
+        });
+    }
+
+    // Token: 0x06000501 RID: 1281 RVA: 0x0003E400 File Offset: 0x0003C600
+    private void state(kAlert KA, Image mg)
+    {
+        switch (KA)
+        {
+            case kAlert.Lock:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000015") as Texture2D);
+                    mg.transform.Find("Text").gameObject.SetActive(false);
+                    mg.transform.Find("Image (1)").gameObject.SetActive(true);
+                    mg.GetComponent<Button>().enabled = false;
+                    break;
+                }
+            case kAlert.Unlock:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    break;
+                }
+            case kAlert.PassABarrier:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    mg.transform.Find("Image").gameObject.SetActive(true);
+                    break;
+                }
+            case kAlert.JumpOff:
+                {
+                    mg.sprite = ChangeToSprite(Resources.Load("picture/player/000014") as Texture2D);
+                    break;
+                }
+        }
+    }
+
+    // Token: 0x06000502 RID: 1282 RVA: 0x00041656 File Offset: 0x0003F856
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,513 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using UnityEngine.SceneManagement;
+using DG.Tweening.Core;
+using System;
+using UnityEngine.Audio;
+
+[RequireComponent(typeof(PlayerCore))]
+public class GameManager : define
+{
+    #region
+    [HideInInspector]
+    public static GameManager instance = null;
+
+    public static GameObject[] control = new GameObject[2];
+    public static GameObject[] images = new GameObject[2];
+    public static GameObject[] images1 = new GameObject[3];
+    public static Animator MouthAnimatorobj;
+    public static GameObject Gobj, Gobj1;
+    public static bool KBool;
+    public static int tiem;
+    public static HingeJoint2D layDown;
+    public static Transform posV3;
+    public static string random;
+
+    public bool debugMode = false;
+    public bool removeTheArchive = false;
+
+    #endregion
+
+    #region 基础模块
+
+    public PlayerCore playerCore;
+    public MaskLayer maskLayer;
+    public GameObject MainUI;
+    public Vector3 CameraStartPosition = new Vector3(-12f, 36f, 168f);
+    public Vector3 CameraStartRotation = new Vector3(5, 180, 0);
+    [HideInInspector]
+    public int MusicID = 1;
+    #endregion
+
+    #region 设置界面
+    static public Texture2D texture2D;
+
+    public MainUIManager UIMain;
+
+    static public string texture2DName;
+
+    [HideInInspector]
+    public Camera mainCamera;
+
+    public AudioMixer BGMMixer;
+
+    public AudioMixer BGMMusic;
+
+    public AudioSource Music;
+
+    public AudioClip[] Musics;
+
+    public GameObject MainCamerPath;
+
+    static public GameObject Gobj2;
+
+    public Texture2D cursorTexture;
+
+
+    #endregion
+    static public int intImage;
+    static public int intbools;
+    static public bool intb;
+    public static int LevelToJudgeInt;//用來判斷是哪個關卡放棄 1、放棄介面 2、中途暫停
+    static public Material ropeMaterialOBJ;
+    static public bool GobjBool;
+
+    #region 重生
+    static public bool Restartbool;//判斷對話框出現的情況是不是為重生
+    #endregion
+    #region  最小角度檢查點
+
+    public int MinorCheckpointRecordNume = 0; //子檢查點紀錄
+    public int NumberOfTimes = 0; //由武器碰撞次數(玩家用來判斷是否超過碰撞次數限制)
+    #endregion
+    static public int RewardJudgment;
+    public GameObject reachAStandard;
+    public Sprite[] spS;
+    #region 参考数据
+    public UnityEngine.Sprite _sp;
+    static public int level_restart;
+    static public int Map16;
+    static public int Map26;
+    #endregion
+    #region 资讯领取
+    public static System.Collections.ArrayList AL_Data;
+    public static System.Collections.ArrayList AL_list;
+    #endregion
+    #region 制作二级宝箱
+    [HideInInspector]
+    public System.Collections.Generic.List<int> gradualButtonRandSeedList = new System.Collections.Generic.List<int>();
+    #endregion
+
+    static public int booData;
+    static public int booDatabool;
+
+    #region 广告反噬控制
+
+    static public bool TheIllEffectsOfAdvertising;
+    static public int adve;
+
+    private int sd;
+    #endregion
+
+    /// <summary>
+    /// 根据各类关卡的通关数据统计解锁条件
+    /// </summary>
+    public void SendToService()
+    {
+        List<string[]> AL_Data2 = new List<string[]>();//普通关卡数据
+
+        List<string[]> AL_Data1 = new List<string[]>();//周赛关卡数据
+        List<string[]> AL_Data0 = new List<string[]>();//年赛关卡数据
+
+        int small = 0;
+        int biaochang = 0;
+        int Thirty = 0; int ThirtyTo20 = 0; int TwentyTo40 = 0; int FortyTo60 = 0;
+        int FortyTo45 = 0; int FiftyTo60 = 0;
+        int diaoluo = 0;
+
+        for (int i = 0; i <AL_list.Count ; i++)
+        {
+            string[] strData = (string[])AL_list[i];    //遍历获得所有关卡信息
+
+            #region 分关卡存储信息
+
+            if (strData[5] == "1")
+            {
+                AL_Data2.Add(strData);
+            }
+            if (strData[5] == "2")
+            {
+                AL_Data1.Add(strData);
+            }
+            if (strData[5] == "-1")
+            {
+                AL_Data0.Add(strData);
+            }
+            #endregion
+        }
+
+        #region 对访问的次数进行统计
+        for (int i = 0; i < AL_Data2.Count; i++)//30次连续通关
+        {
+            if (AL_Data2[i][3] == "2")
+            {
+                small++;
+            }
+            if (small == 30)
+            {
+                _playerCache._playerData.SelectLargeCheckpointBool = 2;
+                _playerCore.saveProfile();
+            }
+            string[] dan3 = (string[])AL_Data[0];
+            if ((dan3[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 1 && int.Parse(AL_Data2[i][2]) < 4)
+            {
+                if (AL_Data2[i][3] == "2")
+                {
+                    biaochang++;
+                }
+                if (biaochang == 3)
+                {
+                    booData = 1;
+                }
+            }
+            string[] dan4 = (string[])AL_Data[26];
+            if ((dan4[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 1 && int.Parse(AL_Data2[i][2]) < 21)
+            {
+                if (AL_Data2[i][3] == "2")
+                {
+                    Thirty++;
+                }
+                if (Thirty == 20)
+                {
+                    booData = 2;
+                }
+            }
+            string[] dan5 = (string[])AL_Data[27];
+            if ((dan5[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 21 && int.Parse(AL_Data2[i][2]) < 41)
+            {
+                if (AL_Data2[i][3] == "2")
+                {
+                    ThirtyTo20++;
+                }
+                if (ThirtyTo20 == 20)
+                {
+                    booData = 3;
+                }
+            }
+            string[] dan6 = (string[])AL_Data[28];
+            if ((dan6[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 41 && int.Parse(AL_Data2[i][2]) < 61)
+            {
+                if (AL_Data2[i][3] == "2")
+                {
+                    TwentyTo40++;
+                }
+                if (TwentyTo40 == 20)
+                {
+                    booData = 4;
+                }
+            }
+        }
+        for (int i = 0; i < AL_Data1.Count; i++)
+        {
+            string[] dan7 = (string[])AL_Data[29];
+            if ((dan7[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 1 && int.Parse(AL_Data1[i][2]) < 16)
+            {
+                if (AL_Data1[i][3] == "2")
+                {
+                    FortyTo60++;
+                }
+                if (FortyTo60 == 15)
+                {
+                    booData = 5;
+                }
+            }
+            string[] dan8 = (string[])AL_Data[30];
+            if ((dan8[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 16 && int.Parse(AL_Data1[i][2]) < 31)
+            {
+                if (AL_Data1[i][3] == "2")
+                {
+                    FortyTo45++;
+                }
+                if (FortyTo45 == 15)
+                {
+                    booData = 6;
+                }
+            }
+            string[] dan9 = (string[])AL_Data[31];
+            if ((dan9[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 31 && int.Parse(AL_Data1[i][2]) < 41)
+            {
+                if (AL_Data1[i][3] == "2")
+                {
+                    FiftyTo60++;
+                }
+                if (FiftyTo60 == 10)
+                {
+                    booData = 7;
+                }
+            }
+        }
+        for (int i = 0; i < AL_Data0.Count; i++)
+        {
+            if (AL_Data0[i][3] == "2")
+            {
+                diaoluo++;
+            }
+            if (diaoluo == 10)
+            {
+                booData = 8;
+            }
+        }
+        #endregion
+
+
+    }
+
+    private void Awake()
+    {
+        Map26 = 0;
+        Map16 = 0;
+        booData = 0;
+        define.ReadLanguage();
+        DontDestroyOnLoad(gameObject);
+        if (instance == null)
+        {
+            instance = this;
+	        name = "GameManager";
+            return;
+        }
+        if (instance != this)
+        {
+	        Destroy(gameObject);
+        }
+    }
+    // Use this for initialization
+    void Start()
+    {
+        adve = 10;
+        level_restart = 0;
+        booDatabool = 0;
+        dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        db.OpenDB("test3.db");
+        AL_list = db.SingleSelectWhere("SELECT * FROM  minorlevel");
+        AL_Data = db.SingleSelectWhere("SELECT * FROM illustratedHandbook ");
+        db.CloseDB();
+        intb = true;
+        images[0] = transform.Find("MaskManager/Image").gameObject;
+        images[1] = transform.Find("MaskManager/Image (1)").gameObject;
+        images1[0] = transform.Find("MaskManager/Image (2)").gameObject;
+        images1[1] = images[1];
+        images1[2] = transform.Find("MaskManager/Image (3)").gameObject;
+        intImage = 1;
+
+
+        initGameManager();
+
+        if (_playerCache._playerData.isSoundEffect == true)
+        {
+            BGMMixer.SetFloat("VolumeMaster", 0);
+        }
+        else
+        {
+            BGMMixer.SetFloat("VolumeMaster", -100);
+        }
+
+        if (_playerCache._playerData.isMusic == true)
+        {
+            BGMMusic.SetFloat("VolumeMaster", 0);
+        }
+        else
+        {
+            BGMMusic.SetFloat("VolumeMaster", -100);
+        }
+        SuperTimer();
+    }
+
+    public void SuperTimer()
+    {
+        MiliSdkUtil.GetInstance().CreateAd("banner_show", null);
+        StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
+        {
+            SuperTimer();
+        }, 30));
+    }
+    #region 屏幕参数计算
+    private void initGameManager()
+    {
+        if (!define._isScreenConfigInited)
+        {
+            define._realScreenSize = new Vector2(Screen.width, Screen.height);
+            define._realScreenSizeCenter = define._realScreenSize / 2;
+
+            float defineScreenAspect = define._screenSize.x / define._screenSize.y;
+            float realScreenAspect = define._realScreenSize.x / define._realScreenSize.y;
+
+            float w = 0, h = 0;
+
+            if (realScreenAspect > defineScreenAspect)
+            {
+                h = define._screenSize.y;
+                define._scaleFactor = define._screenSize.y / define._realScreenSize.y;
+                define._scaleFactorY = define._scaleFactor;
+                define._scaleFactorX = define._screenSize.x / define._realScreenSize.x;
+                w = define._realScreenSize.x * define._scaleFactor;
+            }
+            else
+            {
+                w = define._screenSize.x;
+                define._scaleFactor = define._screenSize.x / define._realScreenSize.x;
+                define._scaleFactorX = define._scaleFactor;
+                define._scaleFactorY = define._screenSize.y / define._realScreenSize.y;
+                h = define._realScreenSize.y * define._scaleFactor;
+            }
+
+            define._scaledScreenSize = new Vector2(w, h);
+            define._isScreenConfigInited = true;
+            Debug.Log("_realScreenSize:" + define._realScreenSize.ToString() + " _scaledScreenSize:"
+                + define._scaledScreenSize.ToString() + " _scaleFactor:" + define._scaleFactor.ToString()
+                + " _scaleFactorX:" + define._scaleFactorX.ToString()
+                + " _scaleFactorY:" + define._scaleFactorY.ToString());
+        }
+    }
+
+    //看广告反噬机制
+    public void TheIllEffectsOfAdvertisingWay(Button but, GameObject obj)
+    {
+        if (sd == 0)
+        {
+            sd += 1;
+            StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
+            {
+                but.enabled = true;
+                obj.SetActive(false);
+                but.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+                sd = 0;
+                _playerCache._playerData.WhetherCanDrawALottery = 0;
+                _playerCore.saveProfile();
+            }, 300));
+        }
+
+    }
+    //判断时间进行抽奖
+    public void TimeData1Way(ArrayList Al1, ArrayList Al2, ArrayList Al3, GameObject btnStart, GameObject btnStart1, GameObject btnStartObj, GameObject btnStartObj1, Transform sp_turntable)
+    {
+        if (_playerCache._playerData.TimeData1 - (int)(define.ConvertTimeStampToDateTime(define.getTimeStampByMilli()) - define.ConvertTimeStampToDateTime(_playerCache._playerData.TimeData)).TotalSeconds < 0)
+        {
+            _playerCache._playerData.TimeData = define.getTimeStampByMilli();
+            _playerCache._playerData.WhetherCanDrawALottery = 1;
+            _playerCache._playerData.LookAtTheNumberOfRaffleTickets = 0;
+            string[] _AL_list3 = (string[])Al2[UnityEngine.Random.Range(0, Al2.Count)];
+            _playerCache._playerData.MeatDataNumber1 = _AL_list3[0] + "@" + _AL_list3[5];
+            string[] _AL_list4 = (string[])Al1[UnityEngine.Random.Range(0, Al1.Count)];
+            _playerCache._playerData.HandDataNumber1 = _AL_list4[0] + "@" + _AL_list4[5];
+            string[] _AL_list5 = (string[])Al3[UnityEngine.Random.Range(0, Al3.Count)];
+            _playerCache._playerData.PersonDataNumber1 = _AL_list5[0] + "@" + _AL_list5[5];
+            _playerCore.saveProfile();
+        }
+        sp_turntable.Find("MeatDataNumberFake").GetComponent<Image>().sprite = ChangeToSprite((Texture2D)UnityEngine.Resources.Load("picture/picture/" + _playerCache._playerData.MeatDataNumber1.Split('@')[1]));
+        sp_turntable.Find("MeatDataNumberFake").GetChild(0).GetComponent<Text>().text = _playerCache._playerData.MeatDataNumber1.Split('@')[0];
+        sp_turntable.Find("HandDataNumberFake").GetComponent<Image>().sprite = ChangeToSprite((Texture2D)UnityEngine.Resources.Load("picture/picture/" + _playerCache._playerData.HandDataNumber1.Split('@')[1]));
+        sp_turntable.Find("HandDataNumberFake").GetChild(0).GetComponent<Text>().text = _playerCache._playerData.HandDataNumber1.Split('@')[0];
+        sp_turntable.Find("PersonDataNumberFake").GetComponent<Image>().sprite = ChangeToSprite((Texture2D)UnityEngine.Resources.Load("picture/picture/" + _playerCache._playerData.PersonDataNumber1.Split('@')[1]));
+        sp_turntable.Find("PersonDataNumberFake").GetChild(0).GetComponent<Text>().text = _playerCache._playerData.PersonDataNumber1.Split('@')[0];
+        if (_playerCache._playerData.WhetherCanDrawALottery > 0)
+        {
+            btnStart.gameObject.SetActive(true);
+            btnStart1.gameObject.SetActive(false);
+            btnStartObj.gameObject.SetActive(false);
+        }
+        else
+        {
+            if (btnStart.activeSelf == false)
+            {
+                bool vBoo = IronSource.Agent.isRewardedVideoAvailable();
+                if (vBoo == true && _playerCache._playerData.WhetherCanDrawALottery == 0)
+                {
+                    btnStart1.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+                    btnStart.gameObject.SetActive(false);
+                    btnStart1.gameObject.SetActive(true);
+                    btnStartObj.gameObject.SetActive(true);
+                    btnStartObj1.gameObject.SetActive(false);
+                }
+                else
+                {
+
+                    btnStart1.gameObject.GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1f);
+                    btnStart.gameObject.SetActive(false);
+                    btnStart1.gameObject.SetActive(true);
+                    btnStartObj.gameObject.SetActive(true);
+                    btnStartObj1.gameObject.SetActive(true);
+                }
+
+            }
+
+        }
+        if (_playerCache._playerData.WhetherCanDrawALottery < 0)
+        {
+            btnStartObj1.gameObject.SetActive(true);
+            btnStart1.GetComponent<Button>().enabled = false;
+            btnStart1.gameObject.GetComponent<Image>().color = new Color(0.3f, 0.3f, 0.3f, 1f);
+        }
+    }
+
+    #endregion
+    #region 对通知提示框进行相关数据传递
+
+    /// <summary>
+    /// 对通知提示框进行相关数据传递完成提示 
+    /// </summary>
+    /// <param name="pParams">P parameters.</param>
+    void ShowAlertByNotification(Hashtable pParams)
+    {
+        foreach (DictionaryEntry entry in pParams)
+        {
+            Debug.Log(entry.Value);
+            _maskLayer.ShowAlert((kAlertTypes)entry.Key, (Hashtable)entry.Value);
+        }
+    }
+    #endregion
+    #region 开启关闭游戏声音
+    public void volumemasters(bool onoff)
+    {
+        _playerCache._playerData.isMusic = onoff;
+        if (_playerCache._playerData.isMusic == false)
+        {
+            BGMMixer.SetFloat("volumemaster", -100);
+            _playerCache._playerData.isMusic = false;
+            _playerCore.saveProfile();
+        }
+        else
+        {
+            BGMMixer.SetFloat("volumemaster", 0);
+            _playerCache._playerData.isMusic = true;
+            _playerCore.saveProfile();
+        }
+    }
+    #endregion
+    #region 鼠标自定义
+    /// <summary>
+    /// 鼠标自定义
+    /// </summary>
+    public void MouseSelet()
+    {
+        Cursor.SetCursor(cursorTexture, Vector2.zero, CursorMode.Auto);
+    }
+
+    public void MouseNormal()
+    {
+        Cursor.SetCursor(null, Vector2.zero, CursorMode.Auto);
+    }
+    #endregion
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void FixedUpdate()
+    {
+
+    }
+    static private bool bStop = true;
+}

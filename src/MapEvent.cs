@@ -1,0 +1,84 @@
+using System.Collections;
+using UnityEngine;
+
+public class MapEvent : define {
+    private dbAccess db;
+	void Start () {
+        db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+    }
+	void Update () {
+	}
+    public void HurdlesEvent(string level, string mainland)
+    {
+        db.OpenDB("test3.db");
+        GameManager.AL_list = db.SingleSelectWhere("SELECT * FROM minorlevel ");
+        db.CloseDB();
+        if (GameManager.booData == 1)
+        {
+            HurdlesEvent("0", 0);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 2)
+        {
+            HurdlesEvent("26", 26);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 3)
+        {
+            HurdlesEvent("27", 27);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 4)
+        {
+            HurdlesEvent("28", 28);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 5)
+        {
+            HurdlesEvent("29", 29);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 6)
+        {
+            HurdlesEvent("30", 30);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 7)
+        {
+            HurdlesEvent("31", 31);
+            GameManager.booData = 0;
+        }
+        else if (GameManager.booData == 8)
+        {
+            HurdlesEvent("32", 32);
+            GameManager.booData = 0;
+        }
+    }
+    public void HurdlesEvent(string id, int data)
+    {
+        
+        string[] sr = (string[])GameManager.AL_Data[data];
+        
+        if (sr[4] != "2")
+        {
+            db.OpenDB("test3.db");
+            db.update("UPDATE illustratedHandbook SET state=2 WHERE id=" + id);
+            GameManager.AL_Data = db.SingleSelectWhere("SELECT * FROM illustratedHandbook ");
+            db.CloseDB();
+            _playerCache._playerData.Checkgold += int.Parse(sr[5]);
+            _playerCore.saveProfile();
+            if (isChineseVersion)
+            {
+                Hashtable DataTable = new Hashtable();
+                DataTable.Add("textS", sr[3]);
+                _maskLayer.ShowOnlyAlert(kAlertTypes.Rebounding, DataTable);
+            }
+            else
+            {
+                Hashtable DataTable = new Hashtable();
+                DataTable.Add("textS", sr[6]);
+                _maskLayer.ShowOnlyAlert(kAlertTypes.Rebounding, DataTable);
+            }
+        }
+    }
+}

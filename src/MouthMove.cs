@@ -1,0 +1,184 @@
+using CarnivoreEat;
+
+using System;
+
+using System.Collections;
+
+using System.Collections.Generic;
+
+
+
+
+using DG.Tweening;
+
+using LitJson;
+
+using UnityEngine;
+
+using UnityEngine.EventSystems;
+
+using UnityEngine.SceneManagement;
+
+using UnityEngine.UI;
+
+using MiliSdk;
+
+public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
+{
+    // Token: 0x0400074D RID: 1869
+    private static GameObject _GOBJ;
+
+    // Token: 0x0400074E RID: 1870
+    private Vector3 m_Offset;
+
+    // Token: 0x0400074F RID: 1871
+    private Vector3 m_TargetScreenVec;
+
+    // Token: 0x04000754 RID: 1876
+    public static Vector3 v3 = new Vector3(0f, 2.23f, 0f);
+
+    // Token: 0x04000755 RID: 1877
+    public static bool Boo = false;
+
+    // Token: 0x04000756 RID: 1878
+    public static int boolLay;
+
+    // Token: 0x0600071F RID: 1823 RVA: 0x0005249C File Offset: 0x0005069C
+    private void Start()
+    {
+        GameManager.control[0] = base.gameObject;
+        this._gameManager.reachAStandard.SetActive(false);
+        for (int i = 1; i < this._gameManager.reachAStandard.transform.childCount; i++)
+        {
+            this._gameManager.reachAStandard.transform.GetChild(i).gameObject.SetActive(false);
+        }
+        GameManager.MouthAnimatorobj = base.transform.GetChild(0).GetComponent<Animator>();
+        GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/mouth/person_" + this._playerCache._playerData.PersonDataNumber, typeof(GameObject))) as GameObject;
+        gameObject.transform.SetParent(base.gameObject.transform, false);
+        gameObject.SetActive(true);
+        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+        MouthMove.boolLay = 0;
+        if (MouthMove.v3.x != 0f)
+        {
+            base.transform.position = MouthMove.v3;
+        }
+        else
+        {
+            base.transform.position = new Vector3(0f, -2.23f, 100f);
+        }
+
+        if (MainUIManager.LargeCheckpointRecord == "1")
+        {
+            if (MainUIManager.MinorCheckpointRecord1 != "2" && MainUIManager.MinorCheckpointRecord1 != "3")
+            {
+                try
+                {
+                    foreach (GameObject gameObject2 in GameManager.images)
+                    {
+                        gameObject2.SetActive(false);
+                    }
+                    foreach (GameObject gameObject3 in GameManager.images1)
+                    {
+                        gameObject3.SetActive(false);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+        else
+        {
+            try
+            {
+                foreach (GameObject gameObject4 in GameManager.images)
+                {
+                    gameObject4.SetActive(false);
+                }
+                foreach (GameObject gameObject5 in GameManager.images1)
+                {
+                    gameObject5.SetActive(false);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        if (MainUIManager.LargeCheckpointRecord == "1")
+        {
+            if (MainUIManager.MinorCheckpointRecord1 == "3" && MainUIManager.LargeCheckpointRecord == "1")
+            {
+                GameManager.images1[2].transform.SetParent(GameManager.images1[2].transform.parent.GetChild(2), false);
+                GameManager.images1[2].transform.SetParent(GameManager.images1[2].transform.parent.parent, false);
+            }
+            if (MainUIManager.MinorCheckpointRecord1 == "1" && MainUIManager.LargeCheckpointRecord == "1")
+            {
+                base.gameObject.GetComponent<BoxCollider>().enabled = false;
+            }
+        }
+    }
+
+    // Token: 0x06000721 RID: 1825 RVA: 0x000528C8 File Offset: 0x00050AC8
+    private IEnumerator OnMouseDown()
+    {
+        this.m_TargetScreenVec = Camera.main.WorldToScreenPoint(this.transform.position);
+        this.m_Offset = this.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_TargetScreenVec.z));
+        try
+        {
+            if (GameManager.layDown.enabled)
+            {
+                MouthMove.Boo = true;
+            }
+            else
+            {
+                MouthMove.Boo = false;
+            }
+        }
+        catch (Exception)
+        {
+            MouthMove.Boo = false;
+        }
+        while (Input.GetMouseButton(0) && MouthMove.Boo && GameManager.layDown.enabled)
+        {
+            if (MouthMove.boolLay == 1)
+            {
+                this.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_TargetScreenVec.z)) + this.m_Offset;
+                MouthMove.v3 = new Vector3(this.transform.position.x, -2.23f, this.transform.position.z);
+                this.transform.position = new Vector3(this.transform.position.x, -2.23f, this.transform.position.z);
+                if (this.transform.position.x < -2.5f)
+                {
+                    MouthMove.v3 = new Vector3(-2.5f, this.transform.position.y, this.transform.position.z);
+                    this.transform.position = new Vector3(-2.5f, this.transform.position.y, this.transform.position.z);
+                }
+                if (this.transform.position.x > 2.5f)
+                {
+                    MouthMove.v3 = new Vector3(2.5f, this.transform.position.y, this.transform.position.z);
+                    this.transform.position = new Vector3(2.5f, this.transform.position.y, this.transform.position.z);
+                }
+            }
+            yield return new WaitForEndOfFrame();
+        }
+        yield break;
+    }
+
+    // Token: 0x06000722 RID: 1826 RVA: 0x000528E4 File Offset: 0x00050AE4
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        MouthMove.boolLay++;
+        try
+        {
+            GameManager.GobjBool = false;
+            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool1", false);
+            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool2", true);
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    // Token: 0x06000723 RID: 1827 RVA: 0x00052948 File Offset: 0x00050B48
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        MouthMove.boolLay = 1;
+    }
+}

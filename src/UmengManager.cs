@@ -1,0 +1,32 @@
+/*
+ * Keeps an object alive across scene loads and forwards app pause, resume and quit to the matching
+ * Umeng analytics calls.
+ */
+using UnityEngine;
+
+public class UmengManager : MonoBehaviour
+{
+
+    void Awake()
+    {
+        DontDestroyOnLoad(transform.gameObject);
+    }
+
+    void OnApplicationPause(bool isPause)
+    {
+        if (isPause)
+        {
+            Umeng.Analytics.onPause();
+        }
+        else
+        {
+            Umeng.Analytics.onResume();
+        }
+
+    }
+
+    void OnApplicationQuit()
+    {
+        Umeng.Analytics.onKillProcess();
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// 按钮
+/// </summary>
+public class buttonWay : define
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    public void way() {
+        if (!GameManager.images1[0].activeSelf) { GameManager.intImage = 2; }
+        GameManager.images1[2].SetActive(false);
+        GameManager.tiem = 1;
+        GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
+        GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
+        Hashtable ht = new Hashtable();
+        ht.Add("type", 103);
+        ht.Add("type1", true);
+        PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
+        GameManager.intbools += 1;
+    }
+}
