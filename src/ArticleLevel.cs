@@ -32,7 +32,7 @@ public class ArticleLevel : UIAlertLayer
     // Token: 0x06000514 RID: 1300 RVA: 0x00040A3C File Offset: 0x0003EC3C
     private void Start()
     {
-        MiliSdkUtil.GetInstance().CreateAd("level_start", null);
+        LorbetraSdkUtil.GetInstance().CreateAd("level_start", null);
         dbAccess component = _gameManager.UIMain.gameObject.GetComponent<dbAccess>();
         component.OpenDB("test3.db");
         ArrayList arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=1  and majorhurdles=" + MainUIManager.LargeCheckpointRecord);

@@ -75,7 +75,7 @@ public class Buy : UIAlertLayer
                 this._playerCache._playerData.PersonDataNumber = IntegratedPeripherals.PersonDataNumberFake;
                 this._playerCore.saveProfile();
             }
-            MiliSdkUtil.GetInstance().CreateAd("skin_unlock", null);
+            LorbetraSdkUtil.GetInstance().CreateAd("skin_unlock", null);
             this._maskLayer.RemoveOnlyAlert(kAlertTypes.IntegratedPeripherals);
             this._maskLayer.ShowOnlyAlert(kAlertTypes.IntegratedPeripherals, null);
             this._maskLayer.RemoveOnlyAlert(kAlertTypes.Buy);

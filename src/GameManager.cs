@@ -295,6 +295,7 @@ public class GameManager : define
         AL_Data = db.SingleSelectWhere("SELECT * FROM illustratedHandbook ");
         db.CloseDB();
         intb = true;
+        mainCamera = Camera.main;
         images[0] = transform.Find("MaskManager/Image").gameObject;
         images[1] = transform.Find("MaskManager/Image (1)").gameObject;
         images1[0] = transform.Find("MaskManager/Image (2)").gameObject;
@@ -327,7 +328,7 @@ public class GameManager : define
 
     public void SuperTimer()
     {
-        MiliSdkUtil.GetInstance().CreateAd("banner_show", null);
+        LorbetraSdkUtil.GetInstance().CreateAd("banner_show", null);
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
         {
             SuperTimer();

@@ -13,6 +13,7 @@ public class Produce : define
     {
 
         dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        db.OpenDB("test3.db");
         // The lock!='2' condition leaves rows that are already unlocked untouched.
         db.update("UPDATE minorlevel SET lock=2 WHERE level=" + MainUIManager.MinorCheckpointRecord2 + " and lock!='2' and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         db.CloseDB();
