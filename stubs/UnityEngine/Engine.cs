@@ -66,7 +66,7 @@ namespace UnityEngine
         static void Write(string line)
         {
             messages.Add(line);
-            if (echo || line.StartsWith("Error: ")) Console.Error.WriteLine(line);
+            if (echo) Console.Error.WriteLine(line);
         }
     }
 
