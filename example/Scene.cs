@@ -70,10 +70,6 @@ public class Scene
         MainUIManager ui = scene.mainUI = gm.UIMain = main.AddComponent<MainUIManager>();
         ui.MainInterfaceObj = Obj("HomePage", main.transform);
         HomePage home = scene.homePage = ui.MainInterfaceObj.AddComponent<HomePage>();
-        home.startGame = Button("Start", home.transform);
-        home.imagess = new GameObject[5];
-        for (int i = 0; i < 5; i++) home.imagess[i] = Obj("Tutorial " + i, home.transform, typeof(Image));
-        for (int i = 0; i < 5; i++) home.imagess[i].SetActive(false);
         home.imagesSpriteZ = Arts("home_zh_", 5);
         home.imagesSpriteY = Arts("home_en_", 5);
         ui.getthecheesetosickbayObj = Obj("Skins", main.transform);
@@ -84,6 +80,11 @@ public class Scene
         level.imageOBJ = Obj("LevelImages", ui.LevelObj.transform);
         Obj("Image", level.imageOBJ.transform, typeof(Image));
         Obj("Image (1)", level.imageOBJ.transform, typeof(Image));
+        Transform tutorial = Obj("Tutorial", ui.LevelObj.transform).transform;
+        home.startGame = Button("Start", tutorial);
+        home.imagess = new GameObject[5];
+        for (int i = 0; i < 5; i++) home.imagess[i] = Obj("Tutorial " + i, tutorial, typeof(Image));
+        for (int i = 0; i < 5; i++) home.imagess[i].SetActive(false);
         Obj("Frame", ui.LevelObj.transform);
         level.imagesSpriteZ = Arts("level_zh_", 2);
         level.imagesSpriteY = Arts("level_en_", 2);

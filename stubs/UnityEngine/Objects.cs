@@ -221,6 +221,8 @@ namespace UnityEngine
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
+            for (Transform t = p; t != null; t = t.parentValue)
+                if (t == this) { Debug.LogError("Cannot make " + name + " a child of itself or of its own child"); return; }
             Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
             if (parentValue != null) parentValue.children.Remove(this);
             else Host.roots.Remove(go);
