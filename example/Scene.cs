@@ -60,6 +60,7 @@ public class Scene
         gm.spS = Arts("nextLevel_", 2);
         gm._sp = Art("bubble");
         gm.cursorTexture = new Texture2D(1, 1) { name = "cursor" };
+        gm.MinorCheckpointRecordNume = 100;
         Transform hints = Obj("MaskManager", manager.transform).transform;
         foreach (string n in new[] { "Image", "Image (1)", "Image (2)", "Image (3)" }) Obj(n, hints, typeof(Image));
         gm.reachAStandard = Obj("reachAStandard", manager.transform, typeof(Fireworks));
