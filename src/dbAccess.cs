@@ -1,6 +1,7 @@
 /*
  * The game's SQLite database, kept in persistentDataPath. When it is not there yet it is made from
- * StreamingAssets/test3.sql. Rows come back as string arrays, one string a column.
+ * StreamingAssets/test3.sql. Rows come back as string arrays, one string a column. Values given
+ * after the SQL are bound to @p0, @p1 and so on.
  */
 using System.Collections;
 using System.IO;
@@ -33,10 +34,10 @@ public class dbAccess : MonoBehaviour
         }
     }
 
-    public ArrayList SingleSelectWhere(string sql)
+    public ArrayList SingleSelectWhere(string sql, params object[] values)
     {
         ArrayList rows = new ArrayList();
-        using (SqliteCommand command = new SqliteCommand(sql, connection))
+        using (SqliteCommand command = Command(sql, values))
         using (SqliteDataReader reader = command.ExecuteReader())
         {
             while (reader.Read())
@@ -52,11 +53,21 @@ public class dbAccess : MonoBehaviour
         return rows;
     }
 
-    public int update(string sql)
+    public int update(string sql, params object[] values)
     {
-        using (SqliteCommand command = new SqliteCommand(sql, connection))
+        using (SqliteCommand command = Command(sql, values))
         {
             return command.ExecuteNonQuery();
         }
+    }
+
+    private SqliteCommand Command(string sql, object[] values)
+    {
+        SqliteCommand command = new SqliteCommand(sql, connection);
+        for (int i = 0; i < values.Length; i++)
+        {
+            command.Parameters.AddWithValue("@p" + i, values[i]);
+        }
+        return command;
     }
 }
