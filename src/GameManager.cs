@@ -475,13 +475,13 @@ public class GameManager : define
         _playerCache._playerData.isMusic = onoff;
         if (_playerCache._playerData.isMusic == false)
         {
-            BGMMixer.SetFloat("volumemaster", -100);
+            BGMMusic.SetFloat("VolumeMaster", -100);
             _playerCache._playerData.isMusic = false;
             _playerCore.saveProfile();
         }
         else
         {
-            BGMMixer.SetFloat("volumemaster", 0);
+            BGMMusic.SetFloat("VolumeMaster", 0);
             _playerCache._playerData.isMusic = true;
             _playerCore.saveProfile();
         }
