@@ -23,6 +23,7 @@ public class ChristmasWay : define {
     {
         if (collision.gameObject.tag == "Level"&& boolint == 1)
         {
+            obj = collision.gameObject.transform.parent.gameObject;
             for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
             {
                 // Every child of the hit object's parent needs a Rigidbody2D; freezing X, Y and

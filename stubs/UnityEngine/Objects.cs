@@ -307,6 +307,7 @@ namespace UnityEngine
             clone.transform.localPosition = original.transform.position;
             clone.transform.localRotation = original.transform.rotation;
             clone.transform.localScale = original.transform.lossyScale;
+            clone.name = original.name + "(Clone)";
             clone.isAsset = false;
             Host.Refresh(clone);
             return clone;
