@@ -38,7 +38,7 @@ public class PopupLayerTests : System.IDisposable
     static Hashtable Text(string text) { Hashtable h = new Hashtable(); h.Add("textS", text); return h; }
 
     [Fact]
-    public void ShowsQueuesCleansAndHidesTheMask()
+    public void J2_ShowsQueuesCleansAndHidesTheMask()
     {
         MaskLayer mask = Layer();
         Assert.False(mask.gameObject.activeSelf);
@@ -77,5 +77,34 @@ public class PopupLayerTests : System.IDisposable
         Assert.Empty(mask.Windows);
         Assert.Equal(0, mask.Container.childCount);
         Assert.False(mask.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void J2_RestoreEmptiesTheLayerTheMaskFollowsItsPopupsAndASceneLoadKeepsOnlyWhatIsKept()
+    {
+        MaskLayer mask = Layer();
+        mask.showAlertWithList(new System.Collections.Generic.List<AlertQueueItem> { new AlertQueueItem(kAlertTypes.GameOver, Text("a")), new AlertQueueItem(kAlertTypes.Rebounding, Text("b")) });
+        Host.Step();
+        Assert.Single(mask.Windows);
+        mask.SetMaskActive(false);
+        Assert.False(mask.gameObject.activeSelf);
+        mask.SetMaskActive(true);
+        Assert.True(mask.gameObject.activeSelf);
+
+        mask.Restore();
+        Host.Step();
+        Assert.Empty(mask.Windows);
+        Assert.Empty(mask.AlertQueueList);
+        Assert.Equal(0, mask.Container.childCount);
+        mask.SetMaskActive(true);
+        Assert.False(mask.gameObject.activeSelf);
+
+        GameObject kept = new GameObject("kept");
+        Object.DontDestroyOnLoad(kept);
+        mask.ShowLevel();
+        Host.Step();
+        Assert.Equal(2, UnityEngine.SceneManagement.SceneManager.loadedScene);
+        Assert.True(mask == null);
+        Assert.True(kept != null);
     }
 }
