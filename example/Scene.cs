@@ -6,7 +6,8 @@ using UnityEngine.UI;
 /// <summary>
 /// What the game's Unity scene would hold, built on the stand-in: GameManager with its profile,
 /// sounds and hint images, the camera, MainUI with the home page and the level holder, and the popup
-/// layer with its prefabs; the level, hand and mouth prefabs are registered in Resources. Everything
+/// layer with its prefabs; the levels of every chapter (one layout for all), the hand and the mouth
+/// prefabs are registered in Resources. Everything
 /// is built inactive, its fields set, then made active, as Unity loads a scene.
 /// </summary>
 public class Scene
@@ -100,7 +101,8 @@ public class Scene
         mask.UIRebounding = ReboundingPopup();
         extraPopups?.Invoke(mask);
 
-        for (int n = 1; n <= 2; n++) Host.Prefab(LevelPrefab(n), "Prefabs/Level1/level_" + n);
+        foreach (var chapter in new[] { (1, 60), (2, 40), (-1, 10) })
+            for (int n = 1; n <= chapter.Item2; n++) Host.Prefab(LevelPrefab(n), "Prefabs/Level" + chapter.Item1 + "/level_" + n);
         for (int n = 0; n < 3; n++)
         {
             Host.Prefab(HandSkin("hand_" + n), "Prefabs/Hand/hand_" + n);

@@ -7,10 +7,9 @@ using Xunit;
 /// <summary>J13 level complete, J16 achievements, J18 the chapter-2 finale.</summary>
 public class AchievementTests : World
 {
-    void Settle(string chapter = "1", string level = "1", params int[] levels)
+    void Settle(string chapter = "1", string level = "1")
     {
         if (chapter != "1" || level != "1") SaveProfile(new SaveDataPlayer { LargeCheckpointRecordName = chapter, MinorCheckpointRecordName = level });
-        foreach (int n in levels) Host.Prefab(Scene.LevelPrefab(n), "Prefabs/Level" + chapter + "/level_" + n);
         Start();
         Host.Run(2);
     }
@@ -69,7 +68,7 @@ public class AchievementTests : World
     [InlineData("rope_0_0", 22)]
     public void J13_ChapterTwoLevelSeventeenRewardsTheRopesMaterial(string material, int entry)
     {
-        Settle("2", "17", 17);
+        Settle("2", "17");
         GameManager.layDown.transform.parent.GetComponent<LineRenderer>().material = (Material)Resources.Load("picture/getthecheesetosickbay/" + material);
         Pass();
         Assert.Equal("2", State(entry));
@@ -80,7 +79,7 @@ public class AchievementTests : World
     [Fact]
     public void J13_LevelElevenUntouchedAndTheBonusFlagReportTheirAchievements()
     {
-        Settle("2", "11", 11);
+        Settle("2", "11");
         GameObject level = CurrentLevel();
         Transform obstacle = Scene.Obj("Obstacle", level.transform).transform;
         Scene.Obj("Back", obstacle);
@@ -98,7 +97,7 @@ public class AchievementTests : World
     [Fact]
     public void J13_ChapterMinusOneMovesOnToo()
     {
-        Settle("-1", "3", 3);
+        Settle("-1", "3");
         Pass();
         Assert.Equal("2", Cell("SELECT lock FROM minorlevel WHERE level=3 and majorhurdles=-1"));
         Assert.Equal("1", Cell("SELECT lock FROM minorlevel WHERE level=4 and majorhurdles=-1"));
@@ -236,7 +235,7 @@ public class AchievementTests : World
     [InlineData(101, 40)]
     public void J18_FinaleLocksItsRowReportsAndSpawnsRewardsByMeatWasted(int meatWasted, int rewards)
     {
-        Settle("2", "40", 40);
+        Settle("2", "40");
         Query("UPDATE minorlevel SET lock=1 WHERE level=40 and majorhurdles=2");
         scene.gameManager.GetComponent<PlayerCache>()._playerData.TheAmountOfMeat = meatWasted;
         GameObject finale = Scene.Obj("Finale", CurrentLevel().transform);

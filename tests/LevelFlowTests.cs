@@ -166,7 +166,6 @@ public class LevelFlowTests : World
     public void J5_TheLastLevelOfChapterTwoCountsTheMeatWasted()
     {
         SaveProfile(new SaveDataPlayer { LargeCheckpointRecordName = "2", MinorCheckpointRecordName = "40", TheAmountOfMeat = 7 });
-        Host.Prefab(Scene.LevelPrefab(40), "Prefabs/Level2/level_40");
         Start();
         ArticleLevel title = Popup<ArticleLevel>();
         Assert.Equal("Congratulations！Totally,You wasted 7 chunk.", title.Article[0].text);

@@ -35,7 +35,6 @@ public class StartTests : World
     public void J1_LaterStartResumesTheSavedChapterClampedAndItsSettings()
     {
         SaveProfile(new SaveDataPlayer { LargeCheckpointRecordName = "2", MinorCheckpointRecordName = "45", isMusic = false });
-        Host.Prefab(Scene.LevelPrefab(40), "Prefabs/Level2/level_40");
         Application.systemLanguage = SystemLanguage.ChineseSimplified;
         Start();
 
