@@ -76,7 +76,6 @@ namespace UnityEngine
         public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-        public static float value { get { return (float)random.NextDouble(); } }
     }
 
     /// <summary>Loads files from Resources/ beside the build (.png as a Texture2D or Sprite, .mat as a
@@ -149,8 +148,6 @@ namespace UnityEngine
             }
             return new Texture2D(w, h) { name = name };
         }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-        public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
 
         /// <summary>Copies from the active RenderTexture, which the stand-in never draws into.</summary>
         public void ReadPixels(Rect source, int destX, int destY)
@@ -245,8 +242,6 @@ namespace UnityEngine
         public void SetBool(string parameter, bool value) { bools[parameter] = value; }
         public bool GetBool(string parameter) { return bools.TryGetValue(parameter, out bool v) && v; }
     }
-
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
     /// <summary>An orthographic camera: maps world and screen points; Render draws nothing.</summary>
     public class Camera : Behaviour
