@@ -8,7 +8,6 @@ namespace FScrollPage
     /// </summary>
     public class FScrollPage : MonoBehaviour
     {
-        public FSlideType slideType = FSlideType.Horizontal;
         public int currentItemID;
 
         public void Init(int itemID)
