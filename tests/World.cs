@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -16,10 +18,19 @@ public abstract class World : IDisposable
     protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "meat-drop-test-" + Guid.NewGuid().ToString("N"));
     protected Scene scene;
 
+    /// <summary>The game's static fields as a fresh start of the app has them; tests run in any order.</summary>
+    static readonly (FieldInfo field, object value)[] freshStatics = typeof(GameManager).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => { RuntimeHelpers.RunClassConstructor(t.TypeHandle); return t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly); })
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, Fresh(f.GetValue(null)))).ToArray();
+
+    static object Fresh(object value) { return value is Array array ? array.Clone() : value; }
+
     protected World()
     {
         Host.Reset();
-        define._isScreenConfigInited = false;
+        foreach (var (field, value) in freshStatics) field.SetValue(null, Fresh(value));
         Application.persistentDataPath = dataPath;
     }
 
