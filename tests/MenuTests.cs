@@ -14,8 +14,6 @@ public class MenuTests : World
         return Popup<T>();
     }
 
-    static float Volume(UnityEngine.Audio.AudioMixer mixer) { mixer.GetFloat("VolumeMaster", out float v); return v; }
-
     [Fact]
     public void J8_ChapterSelectPagesLocksAndOpensTheOtherScreens()
     {
