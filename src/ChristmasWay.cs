@@ -23,6 +23,7 @@ public class ChristmasWay : define {
     {
         if (collision.gameObject.tag == "Level"&& boolint == 1)
         {
+            boolint++;
             obj = collision.gameObject.transform.parent.gameObject;
             for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
             {

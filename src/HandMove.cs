@@ -99,6 +99,7 @@ public class HandMove : define,IPointerDownHandler
             Vector2 targeT = new Vector2(_move_pro[MoveInt - 1].transform.position.x, _move_pro[MoveInt - 1].transform.position.y);
             Move3();
             GetComponent<Rigidbody2D>().DOMove(targeT, MoveSpeed2, false).SetEase(Ease.Linear);
+            return;
         }
         else
         {

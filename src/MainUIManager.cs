@@ -169,6 +169,12 @@ public class MainUIManager : define
             _int++;
             MinorCheckpointRecord2 = _int.ToString();
         }
+        else if (LargeCheckpointRecord == "-1")
+        {
+            int _int = int.Parse(MinorCheckpointRecord_1);
+            _int++;
+            MinorCheckpointRecord_1 = _int.ToString();
+        }
         Hashtable hash1 = new Hashtable();
         hash1.Add("type", (int)kManagements.Level);
 
@@ -366,6 +372,10 @@ public class MainUIManager : define
         else if (LargeCheckpointRecord == "2")
         {
             MinorCheckpointRecord2 = st;
+        }
+        else if (LargeCheckpointRecord == "-1")
+        {
+            MinorCheckpointRecord_1 = st;
         }
         Hashtable hash1 = new Hashtable();
         hash1.Add("type", (int)kManagements.Level);

@@ -196,10 +196,10 @@ public class NewSetWay : UIAlertLayer {
 				}
 
 
+				GameManager.level_restart++;
 				if(GameManager.level_restart>3)
                 {
 					LorbetraSdkUtil.GetInstance().CreateAd("level_restart", null);
-					GameManager.level_restart++;
 				}
 
 				param.Add("type", (int)(KmaskButton.kHandPicture));

@@ -43,7 +43,7 @@ public class ObjectWinAndHideDisplay : MonoBehaviour
                 }, TimeToTisappear)); break;
             case WinAndHideDisplay.ShowHiddenFiles:
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
-                    HideTheTime();
+                    HideTheTime1();
                 }, TimeToTisappear)); break;
             case WinAndHideDisplay.appearVanish:
                 way();break;

@@ -1,5 +1,5 @@
 /*
- * When a "Level" piece enters the beam, waits 0.2 and then freezes the positions of all the
+ * When the first "Level" piece enters the beam, waits 0.2 and then freezes the positions of all the
  * piece's siblings. It also shows a nested marker under sibling 5 and asks the laserWay on its own
  * grandparent to post the end notification.
  */
@@ -21,7 +21,7 @@ public class laser : define
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.tag == "Level")
+        if (collision.gameObject.tag == "Level" && boolint == 1)
         {
             boolint++;
 
@@ -29,8 +29,7 @@ public class laser : define
             {
                 for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
                 {
-                    // Only position is frozen, so rotation stays free. Every re-entry schedules
-                    // this whole block again.
+                    // Only position is frozen, so rotation stays free.
                     collision.gameObject.transform.parent.GetChild(i).transform.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezePositionY;
                 }
                 collision.gameObject.transform.parent.GetChild(5).GetChild(0).GetChild(0).gameObject.SetActive(true);

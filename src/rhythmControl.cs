@@ -31,8 +31,9 @@ public class rhythmControl : define
             dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
             db.OpenDB("test3.db");
             // The first element returned is cast to a string array, and its first entry is
-            // compared as the lock value.
-            if (((string[])db.SingleSelectWhere("SELECT lock FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord1 + " and majorhurdles = " + MainUIManager.LargeCheckpointRecord)[0])[0] != "2")
+            // compared as the lock value. Each chapter keeps its minor level in its own record.
+            string minor = MainUIManager.LargeCheckpointRecord == "2" ? MainUIManager.MinorCheckpointRecord2 : MainUIManager.LargeCheckpointRecord == "-1" ? MainUIManager.MinorCheckpointRecord_1 : MainUIManager.MinorCheckpointRecord1;
+            if (((string[])db.SingleSelectWhere("SELECT lock FROM minorlevel WHERE level=" + minor + " and majorhurdles = " + MainUIManager.LargeCheckpointRecord)[0])[0] != "2")
             {
                 image.SetActive(true);
 

@@ -73,8 +73,8 @@ public class HandMouthRopeTests : Gameplay
         GameObject hand = MovingHand(false);
         Host.Run(1.02f);
         Assert.Equal(new Vector3(1, 4, 0), hand.transform.position);
-        Host.Run(1.5f);
-        Assert.NotEqual(new Vector3(1, 4, 0), hand.transform.position);
+        Host.Run(1.0f);
+        Assert.InRange(hand.transform.position.x, 1.9f, 2.1f);
 
         HandHint hint = Live<HandHint>(Piece("Hint", level.transform, typeof(HandHint)));
         hint.OnPointerDown(Tap());
@@ -149,6 +149,11 @@ public class HandMouthRopeTests : Gameplay
         Assert.False(image.activeSelf);
         Trigger("OnTriggerExit2D", third, meat);
         Assert.False(GameManager.control[1].GetComponent<BoxCollider2D>().enabled);
+        MainUIManager.LargeCheckpointRecord = "2";
+        MainUIManager.MinorCheckpointRecord2 = "5";
+        Query("UPDATE minorlevel SET lock=2 WHERE level=5 and majorhurdles=2");
+        Trigger("OnTriggerEnter2D", third, meat);
+        Assert.False(image.activeSelf);
     }
 
     [Fact]

@@ -106,6 +106,14 @@ public class InLevelPopupTests : World
         Assert.Equal(1, GameManager.intbools);
         Assert.Equal(1, GameManager.Map16);
         Assert.Equal(new[] { kAlertTypes.set }, Popups());
+
+        int ads = Debug.Messages.Count(m => m.StartsWith("Error: Unity-ShowAD"));
+        Tap(Hud().Restart);
+        Host.Step();
+        Assert.Equal(ads, Debug.Messages.Count(m => m.StartsWith("Error: Unity-ShowAD")));
+        Tap(Hud().Restart);
+        Host.Step();
+        Assert.Equal(ads + 1, Debug.Messages.Count(m => m.StartsWith("Error: Unity-ShowAD")));
     }
 
     [Fact]

@@ -89,6 +89,12 @@ public class LevelFlowTests : World
         Assert.Equal("-1", MainUIManager.LargeCheckpointRecord);
         Assert.True(ui.MainInterfaceObj.activeSelf);
         Assert.False(ui.LevelObj.activeSelf);
+        ui.MinorLevelGame("3");
+        Host.Step();
+        Assert.Equal("3", CurrentLevel().name);
+        define.PostNotification(kNotificationKeys.SwitchingCARDSCommon);
+        Host.Step();
+        Assert.Equal("4", CurrentLevel().name);
 
         MainUIManager.LargeCheckpointRecord = "1";
         ui.MinorLevelGame("2");

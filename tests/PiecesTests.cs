@@ -64,6 +64,11 @@ public class PiecesTests : Gameplay
         Assert.Equal(1, fade.GetComponent<Image>().color.a);
         Host.Run(1.5f);
         Assert.True(fade.GetComponent<Image>().color.a < 0.05f);
+
+        GameObject show = Piece("Show", level.transform, typeof(Image), typeof(ObjectWinAndHideDisplay));
+        Live<ObjectWinAndHideDisplay>(show, d => { d.GetComponent<Image>().color = new Color(1, 1, 1, 0); d.Object = ObjectWinAndHideDisplay.WinAndHideDisplay.ShowHiddenFiles; d.TimeToTisappear = 0.5f; d.HideThe_speed = 0.05f; });
+        Host.Run(2);
+        Assert.True(show.GetComponent<Image>().color.a > 0.95f);
     }
 
     [Fact]
@@ -158,7 +163,12 @@ public class PiecesTests : Gameplay
         GameObject tree = Live<ChristmasWay>(Piece("Tree", null, typeof(ChristmasWay))).gameObject;
         Host.Step();
         Trigger("OnTriggerEnter2D", tree, group.transform.GetChild(2).gameObject);
-        AssertCaught(group, Pinned | RigidbodyConstraints2D.FreezeRotation, 2);
+        Host.Run(0.5f);
+        Trigger("OnTriggerEnter2D", tree, group.transform.GetChild(3).gameObject);
+        AssertCaught(group, Pinned | RigidbodyConstraints2D.FreezeRotation, 1.5f);
+        GameObject next = CurrentLevel();
+        Host.Run(0.5f);
+        Assert.True(next != null);
         Transform glow = group.transform.Find("chain 6/Mark/Glow");
         tree.SendMessage("way");
         Host.Run(2);
@@ -195,6 +205,11 @@ public class PiecesTests : Gameplay
         var lit = new System.Collections.Generic.HashSet<int>();
         for (int frame = 0; frame < 300; frame++) { Host.Step(); lit.UnionWith(Enumerable.Range(0, 4).Where(i => beams[i].activeSelf)); Assert.True(beams.Count(b => b.activeSelf) <= 1); }
         Assert.Equal(4, lit.Count);
+        while (!beam.activeInHierarchy) Host.Step();
+        Trigger("OnTriggerEnter2D", beam, group.transform.GetChild(1).gameObject);
+        GameObject next = CurrentLevel();
+        Host.Run(2.5f);
+        Assert.True(next != null);
 
         group = Group();
         GameObject swing = Scene.Obj("Swing", null, typeof(Animator));
