@@ -160,9 +160,10 @@ public class BulletWay2 : MonoBehaviour {
     }
     int rand()
     {
-        if (_rand != UnityEngine.Random.Range(1, 4))
+        int a = UnityEngine.Random.Range(1, 4);
+        if (_rand != a)
         {
-            _rand = UnityEngine.Random.Range(1, 4);
+            _rand = a;
         }
         else
         {

@@ -267,13 +267,13 @@ public class GameManager : define
 
     private void Awake()
     {
-        Map26 = 0;
-        Map16 = 0;
-        booData = 0;
         define.ReadLanguage();
         DontDestroyOnLoad(gameObject);
         if (instance == null)
         {
+            Map26 = 0;
+            Map16 = 0;
+            booData = 0;
             instance = this;
 	        name = "GameManager";
             return;

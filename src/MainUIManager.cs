@@ -405,7 +405,7 @@ public class MainUIManager : define
         _gameManager.MainUI.SetActive(false);
         _maskLayer._maskLayer.SetMaskActive(false);
         Rect rect = new Rect(0, 0, Screen.width, Screen.height);
-        CaptureScreen(_gameManager.mainCamera, rect);
+        Destroy(CaptureScreen(_gameManager.mainCamera, rect));
     }
 
 

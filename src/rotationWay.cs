@@ -17,9 +17,9 @@ public class rotationWay : MonoBehaviour
     void FixedUpdate()
     {
          if (!Moves)
-        transform.rotation = Quaternion.Euler(transform.rotation.x, 180, transform.rotation.z + Time.time * speed);
+        transform.rotation = Quaternion.Euler(transform.eulerAngles.x, 180, transform.rotation.z + Time.time * speed);
         else
-            transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z + Time.time * speed);
+            transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.rotation.z + Time.time * speed);
     }
 
     // Update is called once per frame

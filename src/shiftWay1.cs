@@ -25,7 +25,7 @@ public class shiftWay1 : define
                 target0++;
             }
 
-            transform.rotation = Quaternion.Euler(transform.rotation.x,180 * target0, transform.rotation.z);
+            transform.rotation = Quaternion.Euler(transform.eulerAngles.x,180 * target0, transform.eulerAngles.z);
         }
         else
             

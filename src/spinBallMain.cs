@@ -42,11 +42,11 @@ public class spinBallMain : MonoBehaviour
             // The angle comes from Time.time times the speed and is not added step by step. For
             // example, 20 seconds at speed 2 gives roughly 40 degrees. A true flag turns one way
             // and false turns the other.
-            transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z + Time.time * spinBall.spinBall_speed);
+            transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.rotation.z + Time.time * spinBall.spinBall_speed);
         }
         else if (!spinBall.spinBall_bool && spinBall.spinBall_speed != 0)
         {
-            transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z + Time.time * -spinBall.spinBall_speed);
+            transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.rotation.z + Time.time * -spinBall.spinBall_speed);
         }
 
     }
