@@ -23,13 +23,10 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x02000088 RID: 136
 public class ArticleLevel : UIAlertLayer
 {
-    // Token: 0x04000365 RID: 869
     public Text[] Article;
 
-    // Token: 0x06000514 RID: 1300 RVA: 0x00040A3C File Offset: 0x0003EC3C
     private void Start()
     {
         LorbetraSdkUtil.GetInstance().CreateAd("level_start", null);
@@ -130,7 +127,6 @@ public class ArticleLevel : UIAlertLayer
         }, 2.8f));
     }
 
-    // Token: 0x06000515 RID: 1301 RVA: 0x0004112E File Offset: 0x0003F32E
     private void Update()
     {
     }

@@ -21,10 +21,8 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x0200008B RID: 139
 public class BeClearedByTheCustoms : UIAlertLayer
 {
-    // Token: 0x06000525 RID: 1317 RVA: 0x00042DFB File Offset: 0x00040FFB
     private void Start()
     {
         this._BeClearedByTheCustomsRefresh.onClick.AddListener(delegate
@@ -39,6 +37,5 @@ public class BeClearedByTheCustoms : UIAlertLayer
     {
     }
 
-    // Token: 0x0400037E RID: 894
     public Button _BeClearedByTheCustomsRefresh;
 }

@@ -21,19 +21,14 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x0200008A RID: 138
 public class Buy : UIAlertLayer
 {
-    // Token: 0x0400036A RID: 874
     public Text[] TextDataS;
 
-    // Token: 0x0400036C RID: 876
     public Button shut;
 
-    // Token: 0x0400036F RID: 879
     public Button shut1;
 
-    // Token: 0x06000521 RID: 1313 RVA: 0x00042470 File Offset: 0x00040670
     private void Start()
     {
         if ((bool)base.Param["bool"])
@@ -86,7 +81,6 @@ public class Buy : UIAlertLayer
         });
     }
 
-    // Token: 0x06000522 RID: 1314 RVA: 0x00041CAC File Offset: 0x0003FEAC
     private void Update()
     {
     }

@@ -22,52 +22,36 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x02000080 RID: 128
 public class ChooseLevels : UIAlertLayer
 {
-    // Token: 0x04000321 RID: 801
     public static int currentPage;
 
-    // Token: 0x04000323 RID: 803
     public GameObject pos;
 
-    // Token: 0x04000324 RID: 804
     public GameObject obj;
 
-    // Token: 0x04000325 RID: 805
     public GameObject Hint;
 
-    // Token: 0x04000327 RID: 807
     public GameObject pos1;
 
-    // Token: 0x04000328 RID: 808
     public GameObject obj1;
 
-    // Token: 0x04000329 RID: 809
     private static int _int;
 
-    // Token: 0x0400032A RID: 810
     public static int _intData;
 
-    // Token: 0x04000326 RID: 806
     public Button pageDown;
 
-    // Token: 0x0400032C RID: 812
     public Button previousPage;
 
-    // Token: 0x0400032F RID: 815
     private int intGame;
 
-    // Token: 0x04000330 RID: 816
     private int gameOBJ;
 
-    // Token: 0x04000331 RID: 817
     public Button goBack;
 
-    // Token: 0x04000332 RID: 818
     private ArrayList AList;
 
-    // Token: 0x060004F8 RID: 1272 RVA: 0x0003DC28 File Offset: 0x0003BE28
     private void Start()
     {
         this.gameOBJ = 20;
@@ -189,12 +173,10 @@ public class ChooseLevels : UIAlertLayer
         });
     }
 
-    // Token: 0x060004F9 RID: 1273 RVA: 0x000405E9 File Offset: 0x0003E7E9
     private void Update()
     {
     }
 
-    // Token: 0x060004FA RID: 1274 RVA: 0x0003E400 File Offset: 0x0003C600
     private void state(kAlert KA, Image mg)
     {
         switch (KA)

@@ -22,22 +22,16 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x02000081 RID: 129
 public class ChooseLevels1 : UIAlertLayer
 {
-    // Token: 0x0400033E RID: 830
     private ArrayList AList;
 
-    // Token: 0x04000335 RID: 821
     public GameObject pos1;
 
-    // Token: 0x04000336 RID: 822
     public GameObject obj;
 
-    // Token: 0x04000337 RID: 823
     public Button goBack;
 
-    // Token: 0x06000500 RID: 1280 RVA: 0x00041480 File Offset: 0x0003F680
     private void Start()
     {
         dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
@@ -65,7 +59,6 @@ public class ChooseLevels1 : UIAlertLayer
         });
     }
 
-    // Token: 0x06000501 RID: 1281 RVA: 0x0003E400 File Offset: 0x0003C600
     private void state(kAlert KA, Image mg)
     {
         switch (KA)
@@ -97,7 +90,6 @@ public class ChooseLevels1 : UIAlertLayer
         }
     }
 
-    // Token: 0x06000502 RID: 1282 RVA: 0x00041656 File Offset: 0x0003F856
     private void Update()
     {
     }

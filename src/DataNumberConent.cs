@@ -20,10 +20,8 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x0200007B RID: 123
 public class DataNumberConent : define
 {
-    // Token: 0x060004C8 RID: 1224 RVA: 0x00037054 File Offset: 0x00035254
     private void Start()
     {
         string name = this.gameObject.transform.parent.name;
@@ -43,7 +41,6 @@ public class DataNumberConent : define
         }
     }
 
-    // Token: 0x060004C9 RID: 1225 RVA: 0x000405E9 File Offset: 0x0003E7E9
     private void Update()
     {
     }

@@ -21,16 +21,12 @@ using UnityEngine.UI;
 
 using MiliSdk;
 
-// Token: 0x0200008C RID: 140
 public class GameOver : UIAlertLayer
 {
-    // Token: 0x0400037F RID: 895
     public Button _GameOverRetum;
 
-    // Token: 0x04000380 RID: 896
     public Button _GameOverRefresh;
 
-    // Token: 0x06000529 RID: 1321 RVA: 0x00042EB0 File Offset: 0x000410B0
     private void Start()
     {
         this._GameOverRetum.onClick.AddListener(delegate
@@ -44,7 +40,6 @@ public class GameOver : UIAlertLayer
         });
     }
 
-    // Token: 0x0600052A RID: 1322 RVA: 0x00041CAC File Offset: 0x0003FEAC
     private void Update()
     {
     }

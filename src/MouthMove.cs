@@ -25,25 +25,18 @@ using MiliSdk;
 
 public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
 {
-    // Token: 0x0400074D RID: 1869
     private static GameObject _GOBJ;
 
-    // Token: 0x0400074E RID: 1870
     private Vector3 m_Offset;
 
-    // Token: 0x0400074F RID: 1871
     private Vector3 m_TargetScreenVec;
 
-    // Token: 0x04000754 RID: 1876
     public static Vector3 v3 = new Vector3(0f, 2.23f, 0f);
 
-    // Token: 0x04000755 RID: 1877
     public static bool Boo = false;
 
-    // Token: 0x04000756 RID: 1878
     public static int boolLay;
 
-    // Token: 0x0600071F RID: 1823 RVA: 0x0005249C File Offset: 0x0005069C
     private void Start()
     {
         GameManager.control[0] = base.gameObject;
@@ -118,7 +111,6 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         }
     }
 
-    // Token: 0x06000721 RID: 1825 RVA: 0x000528C8 File Offset: 0x00050AC8
     private IEnumerator OnMouseDown()
     {
         this.m_TargetScreenVec = Camera.main.WorldToScreenPoint(this.transform.position);
@@ -161,7 +153,6 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         yield break;
     }
 
-    // Token: 0x06000722 RID: 1826 RVA: 0x000528E4 File Offset: 0x00050AE4
     public void OnPointerUp(PointerEventData eventData)
     {
         MouthMove.boolLay++;
@@ -176,7 +167,6 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         }
     }
 
-    // Token: 0x06000723 RID: 1827 RVA: 0x00052948 File Offset: 0x00050B48
     public void OnPointerDown(PointerEventData eventData)
     {
         MouthMove.boolLay = 1;
