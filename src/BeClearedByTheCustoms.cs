@@ -28,7 +28,7 @@ public class BeClearedByTheCustoms : UIAlertLayer
         this._BeClearedByTheCustomsRefresh.onClick.AddListener(delegate
         {
             Hashtable hashtable = new Hashtable();
-            hashtable.Add("type", 101);
+            hashtable.Add("type", (int)kManagements.entryLevel);
             define.PostNotification(kNotificationKeys.TheInterfaceConversion, hashtable);
         });
     }

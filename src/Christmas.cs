@@ -1,6 +1,6 @@
 /*
  * Pauses or resumes this object's Animator by setting its speed to 0 or 1, and way2 posts the
- * TheInterfaceConversion notification with type 103 to ask for a screen change.
+ * TheInterfaceConversion notification with type kManagements.Level to ask for a screen change.
  */
 using System.Collections;
 using UnityEngine;
@@ -26,7 +26,7 @@ public class Christmas : define {
     public void way2()
     {
         Hashtable ht = new Hashtable();
-        ht.Add("type", 103);
+        ht.Add("type", (int)kManagements.Level);
         PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
     }
     

@@ -1,8 +1,8 @@
 /*
  * Reacts when a Level-tagged object enters this trigger while boolint is 1. It freezes every body
  * under that object's parent, shows a nested child of child 5, and two seconds later posts the
- * type 103 screen-change notification with type1 true. way and way1 grow or shrink the same nested
- * child under obj in 0.5 steps, each step rescheduling the next.
+ * kManagements.Level screen-change notification with type1 true. way and way1 grow or shrink the
+ * same nested child under obj in 0.5 steps, each step rescheduling the next.
  */
 using System.Collections;
 using UnityEngine;
@@ -37,7 +37,7 @@ public class ChristmasWay : define {
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
             {
                 Hashtable ht = new Hashtable();
-                ht.Add("type", 103);
+                ht.Add("type", (int)kManagements.Level);
                 ht.Add("type1", true);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
             }, 2f));

@@ -35,7 +35,7 @@ public class GameOver : UIAlertLayer
         this._GameOverRefresh.onClick.AddListener(delegate
         {
             Hashtable hashtable = new Hashtable();
-            hashtable.Add("type", 103);
+            hashtable.Add("type", (int)kManagements.Level);
             define.PostNotification(kNotificationKeys.TheInterfaceConversion, hashtable);
         });
     }

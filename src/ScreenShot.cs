@@ -40,7 +40,7 @@ public class ScreenShot : UIAlertLayer
             else {
                 MouthMove.v3 = new Vector3(0, -2.23f, 100);
                 Hashtable ht = new Hashtable();
-                ht.Add("type", 103);
+                ht.Add("type", (int)kManagements.Level);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
             }
         });

@@ -119,7 +119,7 @@ public class SelectLargeCheckpoint : UIAlertLayer
         GoBack.onClick.AddListener(delegate () {
             MainUIManager.LargeCheckpointRecordFake = MainUIManager.LargeCheckpointRecord;
             Hashtable ht = new Hashtable();
-            ht.Add("type", 103);
+            ht.Add("type", (int)kManagements.Level);
             PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
         });
 

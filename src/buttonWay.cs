@@ -24,7 +24,7 @@ public class buttonWay : define
         GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
         GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
         Hashtable ht = new Hashtable();
-        ht.Add("type", 103);
+        ht.Add("type", (int)kManagements.Level);
         ht.Add("type1", true);
         PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
         GameManager.intbools += 1;

@@ -1,8 +1,8 @@
 /*
  * Acts once per instance while the Level-tagged "chain 6" object stays inside this trigger. It
  * freezes every body under that object's parent, shows that object's nested first child, and stops
- * the parent's Animator. Two seconds later it increments GameManager.Map26 and posts the type 103
- * screen-change notification with type1 true.
+ * the parent's Animator. Two seconds later it increments GameManager.Map26 and posts the
+ * kManagements.Level screen-change notification with type1 true.
  */
 using System.Collections;
 using UnityEngine;
@@ -33,7 +33,7 @@ public class colliderWay1 : define {
             {
                 GameManager.Map26++;
                 Hashtable ht = new Hashtable();
-                ht.Add("type", 103);
+                ht.Add("type", (int)kManagements.Level);
                 ht.Add("type1", true);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
             },2));

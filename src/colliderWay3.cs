@@ -1,6 +1,6 @@
 /*
  * The first time a Level-tagged object enters, freezes every body under its parent, shows the
- * nested first child of child 5, and two seconds later posts the type 103 screen-change
+ * nested first child of child 5, and two seconds later posts the kManagements.Level screen-change
  * notification with type1 true.
  */
 using System.Collections;
@@ -33,7 +33,7 @@ public class colliderWay3 : define {
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
             {
                 Hashtable ht = new Hashtable();
-                ht.Add("type", 103);
+                ht.Add("type", (int)kManagements.Level);
                 ht.Add("type1", true);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
             }, 2));

@@ -61,15 +61,15 @@ public class laserWay : define
     }
     
     /// <summary>
-    /// Called by laser on a hit; after a delay of 2 it posts TheInterfaceConversion with type 103
-    /// and type1 true.
+    /// Called by laser on a hit; after a delay of 2 it posts TheInterfaceConversion with type
+    /// kManagements.Level and type1 true.
     /// </summary>
     public void way1()
     {
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
         {
             Hashtable xx = new Hashtable();
-            xx.Add("type", 103);
+            xx.Add("type", (int)kManagements.Level);
             xx.Add("type1",true);
             PostNotification(kNotificationKeys.TheInterfaceConversion, xx);
         },2));

@@ -52,7 +52,7 @@ public class lightning : define
         GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
         GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
         Hashtable xx = new Hashtable();
-        xx.Add("type", 103);
+        xx.Add("type", (int)kManagements.Level);
         xx.Add("type1", true);
         PostNotification(kNotificationKeys.TheInterfaceConversion, xx);
         GameManager.intbools += 1;

@@ -63,7 +63,7 @@ public class magnetic : define
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
             {
                 Hashtable xx = new Hashtable();
-                xx.Add("type", 103);
+                xx.Add("type", (int)kManagements.Level);
                 xx.Add("type1", true);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, xx);
             }, 2f));

@@ -30,7 +30,7 @@ public class setWay : UIAlertLayer
         Restart.onClick.AddListener(delegate ()
         {
             Hashtable ht = new Hashtable();
-            ht.Add("type", 103);
+            ht.Add("type", (int)kManagements.Level);
             PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
         });
 
@@ -59,7 +59,7 @@ public class setWay : UIAlertLayer
    
         
             Hashtable ht = new Hashtable();
-            ht.Add("type", 103);
+            ht.Add("type", (int)kManagements.Level);
             PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
         });
 

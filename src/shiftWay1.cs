@@ -41,7 +41,7 @@ public class shiftWay1 : define
             transform.parent.parent.Find("Meat").gameObject.SetActive(false);
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
                 Hashtable ht = new Hashtable();
-                ht.Add("type", 103);
+                ht.Add("type", (int)kManagements.Level);
                 ht.Add("type1", true);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
                 _gameManager.MainUI.gameObject.GetComponent<MapEvent>().HurdlesEvent("24", 24);
