@@ -35,39 +35,17 @@ public class ArticleLevel : UIAlertLayer
         ArrayList arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=1  and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         if (MainUIManager.LargeCheckpointRecord == "1")
         {
-            arrayList = component.SingleSelectWhere(string.Concat(new string[]
-            {
-                "SELECT name FROM minorlevel WHERE level=",
-                MainUIManager.MinorCheckpointRecord1,
-                " and majorhurdles=",
-                MainUIManager.LargeCheckpointRecord
-            }));
+            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
         else if (MainUIManager.LargeCheckpointRecord == "2")
         {
-            arrayList = component.SingleSelectWhere(string.Concat(new string[]
-            {
-                "SELECT name FROM minorlevel WHERE level=",
-                MainUIManager.MinorCheckpointRecord2,
-                " and majorhurdles=",
-                MainUIManager.LargeCheckpointRecord
-            }));
+            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord2 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
         else if (MainUIManager.LargeCheckpointRecord == "-1")
         {
-            arrayList = component.SingleSelectWhere(string.Concat(new string[]
-            {
-                "SELECT name FROM minorlevel WHERE level=",
-                MainUIManager.MinorCheckpointRecord_1,
-                " and majorhurdles=",
-                MainUIManager.LargeCheckpointRecord
-            }));
+            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord_1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
-        string[] array = (string[])arrayList[0];
-        string[] LV = array[0].Split(new char[]
-        {
-            '_'
-        });
+        string[] LV = ((string[])arrayList[0])[0].Split('_');
         component.CloseDB();
         base.StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate
         {

@@ -21,7 +21,7 @@ public class Bullet : MonoBehaviour {
         {
             transform.Translate(Vector3.up * Speed * Time.deltaTime);
             var _pos = transform.position;
-            var root = Vector2.Angle((Vector2)(target.transform.position - _pos), Vector3.up);
+            var root = Vector2.Angle(target.transform.position - _pos, Vector3.up);
 
             // Vector2.Angle returns an unsigned angle from 0 to 180, so the sign is flipped for a
             // target on the right so that the z rotation turns clockwise.

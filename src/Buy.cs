@@ -47,9 +47,8 @@ public class Buy : UIAlertLayer
         {
             this._playerCache._playerData.Checkgold -= int.Parse((string)base.Param["Textprice"]);
             this._playerCore.saveProfile();
-            string text = (string)base.Param["TextImage"];
             int imageId;
-            int.TryParse(text, out imageId);
+            int.TryParse((string)base.Param["TextImage"], out imageId);
             dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
             component.OpenDB("test3.db");
             component.update("UPDATE publicmaterials SET activated=2 WHERE id=" + imageId);

@@ -24,8 +24,7 @@ public class DataNumberConent : define
 {
     private void Start()
     {
-        string name = this.gameObject.transform.parent.name;
-        switch (name)
+        switch (this.gameObject.transform.parent.name)
         {
             case "HandDataNumber":
                 base.gameObject.transform.parent.GetComponent<FScrollPage.FScrollPage>().MoveToItemID(int.Parse(this._playerCache._playerData.HandDataNumber));

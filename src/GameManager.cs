@@ -423,8 +423,7 @@ public class GameManager : define
         {
             if (btnStart.activeSelf == false)
             {
-                bool vBoo = IronSource.Agent.isRewardedVideoAvailable();
-                if (vBoo == true && _playerCache._playerData.WhetherCanDrawALottery == 0)
+                if (IronSource.Agent.isRewardedVideoAvailable() && _playerCache._playerData.WhetherCanDrawALottery == 0)
                 {
                     btnStart1.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
                     btnStart.gameObject.SetActive(false);

@@ -30,10 +30,7 @@ public class IllustratedHandbook : UIAlertLayer
 	// Use this for initialization
 	void Start ()
 	{
-		Text Check = Checkgold;
-		string data = _playerCache._playerData.Checkgold.ToString();
-		Check.text = data;
-		Checkgold.text = data;
+		Checkgold.text = _playerCache._playerData.Checkgold.ToString();
 		//增加点击事件
 		GoBack.onClick.AddListener(delegate () {
 			_maskLayer.RemoveOnlyAlert(kAlertTypes.IllustratedHandbook);

@@ -130,18 +130,18 @@ public class IntegratedPeripherals : UIAlertLayer{
 	{
 		if (int.Parse(sd.transform.Find("price").GetComponent<Text>().text) <= _playerCache._playerData.Checkgold){
             Hashtable param1 = new Hashtable();
-            param1.Add("Textname", (sd.transform.Find("name").GetComponent<Text>().text).ToString());
-            param1.Add("Textprice", (sd.transform.Find("price").GetComponent<Text>().text).ToString());
-            param1.Add("TextImage", (sd.transform.Find("Text").GetComponent<Text>().text).ToString());
+            param1.Add("Textname", sd.transform.Find("name").GetComponent<Text>().text);
+            param1.Add("Textprice", sd.transform.Find("price").GetComponent<Text>().text);
+            param1.Add("TextImage", sd.transform.Find("Text").GetComponent<Text>().text);
             param1.Add("bool", true);
             _maskLayer.ShowOnlyAlert(kAlertTypes.Buy, param1);
         }
         else
         {
 			Hashtable param = new Hashtable();
-			param.Add("Textname", (sd.transform.Find("name").GetComponent<Text>().text).ToString());
-			param.Add("Textprice", (sd.transform.Find("price").GetComponent<Text>().text).ToString());
-			param.Add("TextImage", (sd.transform.Find("Text").GetComponent<Text>().text).ToString());
+			param.Add("Textname", sd.transform.Find("name").GetComponent<Text>().text);
+			param.Add("Textprice", sd.transform.Find("price").GetComponent<Text>().text);
+			param.Add("TextImage", sd.transform.Find("Text").GetComponent<Text>().text);
 			param.Add("bool", false);
 			_maskLayer.ShowOnlyAlert(kAlertTypes.Buy, param);
 		}

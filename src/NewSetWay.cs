@@ -202,7 +202,7 @@ public class NewSetWay : UIAlertLayer {
 					LorbetraSdkUtil.GetInstance().CreateAd("level_restart", null);
 				}
 
-				param.Add("type", (int)(KmaskButton.kHandPicture));
+				param.Add("type", (int)KmaskButton.kHandPicture);
 				param.Add("type1", true);
 				define.PostNotification(kNotificationKeys.TheInterfaceConversion, param);
 			}

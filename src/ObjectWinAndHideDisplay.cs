@@ -54,7 +54,6 @@ public class ObjectWinAndHideDisplay : MonoBehaviour
     }
 
     private void way() {
-        bool boo=true;
         if (this.transform.GetComponent<Image>().color.a > 0.95f)
         {
             for (int i = 0; i < this.transform.parent.transform.childCount; i++) {
@@ -92,7 +91,7 @@ public class ObjectWinAndHideDisplay : MonoBehaviour
 
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
 
-            Image _s = this.transform.GetComponent<Image>(); _s.color -= new Color(0, 0, 0, 0.1f);
+            this.transform.GetComponent<Image>().color -= new Color(0, 0, 0, 0.1f);
             if (boo) {
                 HideTheTime();
             }
@@ -114,7 +113,7 @@ public class ObjectWinAndHideDisplay : MonoBehaviour
 
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
 
-            Image _s = this.transform.GetComponent<Image>(); _s.color += new Color(0, 0, 0, 0.05f);
+            this.transform.GetComponent<Image>().color += new Color(0, 0, 0, 0.05f);
             if (!boo)
                 HideTheTime1();
 
