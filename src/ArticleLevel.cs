@@ -30,23 +30,23 @@ public class ArticleLevel : UIAlertLayer
     private void Start()
     {
         LorbetraSdkUtil.GetInstance().CreateAd("level_start", null);
-        dbAccess component = _gameManager.UIMain.gameObject.GetComponent<dbAccess>();
-        component.OpenDB("test3.db");
-        ArrayList arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=1  and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
+        dbAccess db = _gameManager.UIMain.gameObject.GetComponent<dbAccess>();
+        db.OpenDB("test3.db");
+        ArrayList names = db.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=1  and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         if (MainUIManager.LargeCheckpointRecord == "1")
         {
-            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
+            names = db.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
         else if (MainUIManager.LargeCheckpointRecord == "2")
         {
-            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord2 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
+            names = db.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord2 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
         else if (MainUIManager.LargeCheckpointRecord == "-1")
         {
-            arrayList = component.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord_1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
+            names = db.SingleSelectWhere("SELECT name FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord_1 + " and majorhurdles=" + MainUIManager.LargeCheckpointRecord);
         }
-        string[] LV = ((string[])arrayList[0])[0].Split('_');
-        component.CloseDB();
+        string[] LV = ((string[])names[0])[0].Split('_');
+        db.CloseDB();
         base.StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate
         {
             if (define.isChineseVersion)

@@ -49,22 +49,22 @@ public class Buy : UIAlertLayer
             this._playerCore.saveProfile();
             int imageId;
             int.TryParse((string)base.Param["TextImage"], out imageId);
-            dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
-            component.OpenDB("test3.db");
-            component.update("UPDATE publicmaterials SET activated=2 WHERE id=" + imageId);
-            ArrayList arrayList = component.SingleSelectWhere("SELECT * FROM publicmaterials WHERE id=" + imageId);
-            component.CloseDB();
-            if (((string[])arrayList[0])[6] == "1")
+            dbAccess db = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+            db.OpenDB("test3.db");
+            db.update("UPDATE publicmaterials SET activated=2 WHERE id=" + imageId);
+            ArrayList rows = db.SingleSelectWhere("SELECT * FROM publicmaterials WHERE id=" + imageId);
+            db.CloseDB();
+            if (((string[])rows[0])[6] == "1")
             {
                 this._playerCache._playerData.HandDataNumber = IntegratedPeripherals.HandDataNumberFake;
                 this._playerCore.saveProfile();
             }
-            else if (((string[])arrayList[0])[6] == "2")
+            else if (((string[])rows[0])[6] == "2")
             {
                 this._playerCache._playerData.MeatDataNumber = IntegratedPeripherals.MeatDataNumberFake;
                 this._playerCore.saveProfile();
             }
-            else if (((string[])arrayList[0])[6] == "3")
+            else if (((string[])rows[0])[6] == "3")
             {
                 this._playerCache._playerData.PersonDataNumber = IntegratedPeripherals.PersonDataNumberFake;
                 this._playerCore.saveProfile();

@@ -82,24 +82,24 @@ public class ChooseLevels : UIAlertLayer
         {
             ChooseLevels._intData = this.intGame / 20 + 1;
         }
-        dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
-        component.OpenDB("test3.db");
-        this.AList = component.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
-        component.CloseDB();
+        dbAccess db = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        db.OpenDB("test3.db");
+        this.AList = db.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
+        db.CloseDB();
         if (MainUIManager.LargeCheckpointRecordFake != MainUIManager.LargeCheckpointRecord)
         {
             for (int i = 0; i < this.AList.Count; i++)
             {
-                string[] array = (string[])this.AList[i];
-                if (array[3] != "2")
+                string[] row = (string[])this.AList[i];
+                if (row[3] != "2")
                 {
-                    if (int.Parse(array[2]) % 20 == 0)
+                    if (int.Parse(row[2]) % 20 == 0)
                     {
-                        ChooseLevels._int = int.Parse(array[2]) / 20;
+                        ChooseLevels._int = int.Parse(row[2]) / 20;
                     }
                     else
                     {
-                        ChooseLevels._int = int.Parse(array[2]) / 20 + 1;
+                        ChooseLevels._int = int.Parse(row[2]) / 20 + 1;
                     }
                     break;
                 }
@@ -145,25 +145,25 @@ public class ChooseLevels : UIAlertLayer
             }
             for (int l = (k + 1) * 20 - 20; l < this.gameOBJ; l++)
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.pos1.transform.Find(k.ToString() + "/GameObject").GetChild(0).gameObject);
-                gameObject.transform.SetParent(this.pos1.transform.Find(k.ToString() + "/GameObject"), true);
-                gameObject.SetActive(true);
-                gameObject.transform.Find("Text").GetComponent<Text>().text = (l + 1).ToString();
-                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                GameObject levelButton = UnityEngine.Object.Instantiate<GameObject>(this.pos1.transform.Find(k.ToString() + "/GameObject").GetChild(0).gameObject);
+                levelButton.transform.SetParent(this.pos1.transform.Find(k.ToString() + "/GameObject"), true);
+                levelButton.SetActive(true);
+                levelButton.transform.Find("Text").GetComponent<Text>().text = (l + 1).ToString();
+                levelButton.transform.localScale = new Vector3(1f, 1f, 1f);
                 if (MainUIManager.LargeCheckpointRecord == "1" && MainUIManager.LargeCheckpointRecordFake == "1")
                 {
-                    if (gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord1)
+                    if (levelButton.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord1)
                     {
-                        gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+                        levelButton.transform.Find("Image (2)").gameObject.SetActive(true);
                     }
                 }
-                else if (MainUIManager.LargeCheckpointRecord == "2" && MainUIManager.LargeCheckpointRecordFake == "2" && gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord2)
+                else if (MainUIManager.LargeCheckpointRecord == "2" && MainUIManager.LargeCheckpointRecordFake == "2" && levelButton.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord2)
                 {
-                    gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+                    levelButton.transform.Find("Image (2)").gameObject.SetActive(true);
                 }
-                string[] array2 = (string[])this.AList[l];
-                kAlert KA = define.ParseEnum<kAlert>(array2[3]);
-                this.state(KA, gameObject.GetComponent<Image>());
+                string[] row = (string[])this.AList[l];
+                kAlert KA = define.ParseEnum<kAlert>(row[3]);
+                this.state(KA, levelButton.GetComponent<Image>());
             }
         }
         this.pos1.transform.parent.GetComponent<FScrollPage.FScrollPage>().Init(ChooseLevels._int - 1);

@@ -34,24 +34,24 @@ public class ChooseLevels1 : UIAlertLayer
 
     private void Start()
     {
-        dbAccess component = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
-        component.OpenDB("test3.db");
-        this.AList = component.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
-        component.CloseDB();
+        dbAccess db = this._gameManager.MainUI.gameObject.GetComponent<dbAccess>();
+        db.OpenDB("test3.db");
+        this.AList = db.SingleSelectWhere("SELECT * FROM minorlevel WHERE majorhurdles=" + MainUIManager.LargeCheckpointRecordFake);
+        db.CloseDB();
         for (int i = 0; i < 10; i++)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.obj);
-            gameObject.transform.SetParent(this.pos1.transform, true);
-            gameObject.SetActive(true);
-            gameObject.transform.Find("Text").GetComponent<Text>().text = (i + 1).ToString();
-            gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-            if (MainUIManager.LargeCheckpointRecord == "-1" && gameObject.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord_1)
+            GameObject levelButton = UnityEngine.Object.Instantiate<GameObject>(this.obj);
+            levelButton.transform.SetParent(this.pos1.transform, true);
+            levelButton.SetActive(true);
+            levelButton.transform.Find("Text").GetComponent<Text>().text = (i + 1).ToString();
+            levelButton.transform.localScale = new Vector3(1f, 1f, 1f);
+            if (MainUIManager.LargeCheckpointRecord == "-1" && levelButton.transform.Find("Text").GetComponent<Text>().text == MainUIManager.MinorCheckpointRecord_1)
             {
-                gameObject.transform.Find("Image (2)").gameObject.SetActive(true);
+                levelButton.transform.Find("Image (2)").gameObject.SetActive(true);
             }
-            string[] array = (string[])this.AList[i];
-            kAlert KA = define.ParseEnum<kAlert>(array[3]);
-            this.state(KA, gameObject.GetComponent<Image>());
+            string[] row = (string[])this.AList[i];
+            kAlert KA = define.ParseEnum<kAlert>(row[3]);
+            this.state(KA, levelButton.GetComponent<Image>());
         }
         this.goBack.onClick.AddListener(delegate
         {

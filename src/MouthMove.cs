@@ -46,10 +46,10 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
             this._gameManager.reachAStandard.transform.GetChild(i).gameObject.SetActive(false);
         }
         GameManager.MouthAnimatorobj = base.transform.GetChild(0).GetComponent<Animator>();
-        GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/mouth/person_" + this._playerCache._playerData.PersonDataNumber, typeof(GameObject))) as GameObject;
-        gameObject.transform.SetParent(base.gameObject.transform, false);
-        gameObject.SetActive(true);
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+        GameObject person = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/mouth/person_" + this._playerCache._playerData.PersonDataNumber, typeof(GameObject))) as GameObject;
+        person.transform.SetParent(base.gameObject.transform, false);
+        person.SetActive(true);
+        person.transform.localScale = new Vector3(1f, 1f, 1f);
         MouthMove.boolLay = 0;
         if (MouthMove.v3.x != 0f)
         {
@@ -66,13 +66,13 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
             {
                 try
                 {
-                    foreach (GameObject gameObject2 in GameManager.images)
+                    foreach (GameObject image in GameManager.images)
                     {
-                        gameObject2.SetActive(false);
+                        image.SetActive(false);
                     }
-                    foreach (GameObject gameObject3 in GameManager.images1)
+                    foreach (GameObject image in GameManager.images1)
                     {
-                        gameObject3.SetActive(false);
+                        image.SetActive(false);
                     }
                 }
                 catch (Exception)
@@ -84,13 +84,13 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         {
             try
             {
-                foreach (GameObject gameObject4 in GameManager.images)
+                foreach (GameObject image in GameManager.images)
                 {
-                    gameObject4.SetActive(false);
+                    image.SetActive(false);
                 }
-                foreach (GameObject gameObject5 in GameManager.images1)
+                foreach (GameObject image in GameManager.images1)
                 {
-                    gameObject5.SetActive(false);
+                    image.SetActive(false);
                 }
             }
             catch (Exception)
