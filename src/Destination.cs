@@ -15,19 +15,19 @@ public class Destination : define
         DestinationData = true;
         booData = false;
         GameManager.Restartbool = true;
-        GameManager.GobjBool = true;
+        GameManager.nextLevelMayBlink = true;
         StopCoroutine("wayVIP");
         System.GC.Collect();
         InvokeRepeating("wayVIP", 3f, 1f);
-        GameManager.KBool = false;
+        GameManager.restartHintDue = false;
         intBool = 1;
     }
     void wayVIP()
     {
-        if (GameManager.intbools >= 3 && IronSource.Agent.isRewardedVideoAvailable()&& GameManager.GobjBool)
+        if (GameManager.failedTries >= 3 && IronSource.Agent.isRewardedVideoAvailable()&& GameManager.nextLevelMayBlink)
         {
-            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool2", false);
-            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool1", true);
+            GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool2", false);
+            GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool1", true);
         }
    
     }
@@ -50,21 +50,21 @@ public class Destination : define
             }
 			DestinationData = false;
             GameManager.Restartbool = false;
-            GameManager.intbools = 0;
+            GameManager.failedTries = 0;
             try
             {
-                GameManager.Gobj.GetComponent<Button>().enabled = false;
-                GameManager.Gobj.GetComponent<Animator>().enabled = false;
-                for (int i = 0; i < GameManager.Gobj.transform.parent.childCount; i++)
+                GameManager.restartButton.GetComponent<Button>().enabled = false;
+                GameManager.restartButton.GetComponent<Animator>().enabled = false;
+                for (int i = 0; i < GameManager.restartButton.transform.parent.childCount; i++)
                 {
-                    GameManager.Gobj.transform.parent.GetChild(i).GetComponent<Button>().enabled = false;
+                    GameManager.restartButton.transform.parent.GetChild(i).GetComponent<Button>().enabled = false;
                 }
 
             }
             catch (System.Exception EX)
             { }
-			GameManager.intImage = 1;
-			GameManager.KBool = false;
+			GameManager.hintStage = 1;
+			GameManager.restartHintDue = false;
 			//成功进入下一关时，口水余量变回最大值
 			MouthMove.v3 = new Vector3(0, -2.23f, 100);
             if (MainUIManager.LargeCheckpointRecord == "1")
@@ -204,19 +204,19 @@ public class Destination : define
             }
             DestinationData = false;
 			intBool++;
-			GameManager.KBool = false;
+			GameManager.restartHintDue = false;
 			GameManager.Restartbool = false;
-            GameManager.intbools = 0;
+            GameManager.failedTries = 0;
             try
             {
-                GameManager.Gobj.GetComponent<Animator>().enabled = false;
+                GameManager.restartButton.GetComponent<Animator>().enabled = false;
             }
             catch (System.Exception EX)
             { }
 
             try
             {
-                GameManager.intImage = 1;
+                GameManager.hintStage = 1;
             }
             catch (System.Exception)
             {

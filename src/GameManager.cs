@@ -19,9 +19,9 @@ public class GameManager : define
     public static GameObject[] images = new GameObject[2];
     public static GameObject[] images1 = new GameObject[3];
     public static Animator MouthAnimatorobj;
-    public static GameObject Gobj, Gobj1;
-    public static bool KBool;
-    public static int tiem;
+    public static GameObject restartButton, nextLevelButton;
+    public static bool restartHintDue;
+    public static int secondsSinceRelease;
     public static HingeJoint2D layDown;
     public static Transform posV3;
     public static string random;
@@ -62,18 +62,18 @@ public class GameManager : define
 
     public GameObject MainCamerPath;
 
-    static public GameObject Gobj2;
+    static public GameObject lastKnocked;
 
     public Texture2D cursorTexture;
 
 
     #endregion
-    static public int intImage;
-    static public int intbools;
+    static public int hintStage;
+    static public int failedTries;
     static public bool intb;
     public static int LevelToJudgeInt;//用來判斷是哪個關卡放棄 1、放棄介面 2、中途暫停
     static public Material ropeMaterialOBJ;
-    static public bool GobjBool;
+    static public bool nextLevelMayBlink;
 
     #region 重生
     static public bool Restartbool;//判斷對話框出現的情況是不是為重生
@@ -101,15 +101,15 @@ public class GameManager : define
     public System.Collections.Generic.List<int> gradualButtonRandSeedList = new System.Collections.Generic.List<int>();
     #endregion
 
-    static public int booData;
+    static public int pendingAchievement;
     static public int booDatabool;
 
     #region 广告反噬控制
 
     static public bool TheIllEffectsOfAdvertising;
-    static public int adve;
+    static public int rollerVideoLimit;
 
-    private int sd;
+    private int coolingDown;
     #endregion
 
     /// <summary>
@@ -117,16 +117,16 @@ public class GameManager : define
     /// </summary>
     public void SendToService()
     {
-        List<string[]> AL_Data2 = new List<string[]>();//普通关卡数据
+        List<string[]> chapterOneLevels = new List<string[]>();//普通关卡数据
 
-        List<string[]> AL_Data1 = new List<string[]>();//周赛关卡数据
-        List<string[]> AL_Data0 = new List<string[]>();//年赛关卡数据
+        List<string[]> chapterTwoLevels = new List<string[]>();//周赛关卡数据
+        List<string[]> christmasLevels = new List<string[]>();//年赛关卡数据
 
-        int small = 0;
-        int biaochang = 0;
-        int Thirty = 0; int ThirtyTo20 = 0; int TwentyTo40 = 0; int FortyTo60 = 0;
-        int FortyTo45 = 0; int FiftyTo60 = 0;
-        int diaoluo = 0;
+        int chapterOnePassed = 0;
+        int passed1To3 = 0;
+        int passed1To20 = 0; int passed21To40 = 0; int passed41To60 = 0; int chapterTwoPassed1To15 = 0;
+        int chapterTwoPassed16To30 = 0; int chapterTwoPassed31To40 = 0;
+        int christmasPassed = 0;
 
         for (int i = 0; i <AL_list.Count ; i++)
         {
@@ -136,128 +136,128 @@ public class GameManager : define
 
             if (strData[5] == "1")
             {
-                AL_Data2.Add(strData);
+                chapterOneLevels.Add(strData);
             }
             if (strData[5] == "2")
             {
-                AL_Data1.Add(strData);
+                chapterTwoLevels.Add(strData);
             }
             if (strData[5] == "-1")
             {
-                AL_Data0.Add(strData);
+                christmasLevels.Add(strData);
             }
             #endregion
         }
 
         #region 对访问的次数进行统计
-        for (int i = 0; i < AL_Data2.Count; i++)//30次连续通关
+        for (int i = 0; i < chapterOneLevels.Count; i++)//30次连续通关
         {
-            if (AL_Data2[i][3] == "2")
+            if (chapterOneLevels[i][3] == "2")
             {
-                small++;
+                chapterOnePassed++;
             }
-            if (small == 30)
+            if (chapterOnePassed == 30)
             {
                 _playerCache._playerData.SelectLargeCheckpointBool = 2;
                 _playerCore.saveProfile();
             }
-            string[] dan3 = (string[])AL_Data[0];
-            if ((dan3[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 1 && int.Parse(AL_Data2[i][2]) < 4)
+            string[] entry0 = (string[])AL_Data[0];
+            if ((entry0[4]) != "2" && int.Parse(chapterOneLevels[i][2]) >= 1 && int.Parse(chapterOneLevels[i][2]) < 4)
             {
-                if (AL_Data2[i][3] == "2")
+                if (chapterOneLevels[i][3] == "2")
                 {
-                    biaochang++;
+                    passed1To3++;
                 }
-                if (biaochang == 3)
+                if (passed1To3 == 3)
                 {
-                    booData = 1;
+                    pendingAchievement = 1;
                 }
             }
-            string[] dan4 = (string[])AL_Data[26];
-            if ((dan4[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 1 && int.Parse(AL_Data2[i][2]) < 21)
+            string[] entry26 = (string[])AL_Data[26];
+            if ((entry26[4]) != "2" && int.Parse(chapterOneLevels[i][2]) >= 1 && int.Parse(chapterOneLevels[i][2]) < 21)
             {
-                if (AL_Data2[i][3] == "2")
+                if (chapterOneLevels[i][3] == "2")
                 {
-                    Thirty++;
+                    passed1To20++;
                 }
-                if (Thirty == 20)
+                if (passed1To20 == 20)
                 {
-                    booData = 2;
+                    pendingAchievement = 2;
                 }
             }
-            string[] dan5 = (string[])AL_Data[27];
-            if ((dan5[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 21 && int.Parse(AL_Data2[i][2]) < 41)
+            string[] entry27 = (string[])AL_Data[27];
+            if ((entry27[4]) != "2" && int.Parse(chapterOneLevels[i][2]) >= 21 && int.Parse(chapterOneLevels[i][2]) < 41)
             {
-                if (AL_Data2[i][3] == "2")
+                if (chapterOneLevels[i][3] == "2")
                 {
-                    ThirtyTo20++;
+                    passed21To40++;
                 }
-                if (ThirtyTo20 == 20)
+                if (passed21To40 == 20)
                 {
-                    booData = 3;
+                    pendingAchievement = 3;
                 }
             }
-            string[] dan6 = (string[])AL_Data[28];
-            if ((dan6[4]) != "2" && int.Parse(AL_Data2[i][2]) >= 41 && int.Parse(AL_Data2[i][2]) < 61)
+            string[] entry28 = (string[])AL_Data[28];
+            if ((entry28[4]) != "2" && int.Parse(chapterOneLevels[i][2]) >= 41 && int.Parse(chapterOneLevels[i][2]) < 61)
             {
-                if (AL_Data2[i][3] == "2")
+                if (chapterOneLevels[i][3] == "2")
                 {
-                    TwentyTo40++;
+                    passed41To60++;
                 }
-                if (TwentyTo40 == 20)
+                if (passed41To60 == 20)
                 {
-                    booData = 4;
-                }
-            }
-        }
-        for (int i = 0; i < AL_Data1.Count; i++)
-        {
-            string[] dan7 = (string[])AL_Data[29];
-            if ((dan7[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 1 && int.Parse(AL_Data1[i][2]) < 16)
-            {
-                if (AL_Data1[i][3] == "2")
-                {
-                    FortyTo60++;
-                }
-                if (FortyTo60 == 15)
-                {
-                    booData = 5;
-                }
-            }
-            string[] dan8 = (string[])AL_Data[30];
-            if ((dan8[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 16 && int.Parse(AL_Data1[i][2]) < 31)
-            {
-                if (AL_Data1[i][3] == "2")
-                {
-                    FortyTo45++;
-                }
-                if (FortyTo45 == 15)
-                {
-                    booData = 6;
-                }
-            }
-            string[] dan9 = (string[])AL_Data[31];
-            if ((dan9[4]) != "2" && int.Parse(AL_Data1[i][2]) >= 31 && int.Parse(AL_Data1[i][2]) < 41)
-            {
-                if (AL_Data1[i][3] == "2")
-                {
-                    FiftyTo60++;
-                }
-                if (FiftyTo60 == 10)
-                {
-                    booData = 7;
+                    pendingAchievement = 4;
                 }
             }
         }
-        for (int i = 0; i < AL_Data0.Count; i++)
+        for (int i = 0; i < chapterTwoLevels.Count; i++)
         {
-            if (AL_Data0[i][3] == "2")
+            string[] entry29 = (string[])AL_Data[29];
+            if ((entry29[4]) != "2" && int.Parse(chapterTwoLevels[i][2]) >= 1 && int.Parse(chapterTwoLevels[i][2]) < 16)
             {
-                diaoluo++;
+                if (chapterTwoLevels[i][3] == "2")
+                {
+                    chapterTwoPassed1To15++;
+                }
+                if (chapterTwoPassed1To15 == 15)
+                {
+                    pendingAchievement = 5;
+                }
             }
-            if (diaoluo == 10)
+            string[] entry30 = (string[])AL_Data[30];
+            if ((entry30[4]) != "2" && int.Parse(chapterTwoLevels[i][2]) >= 16 && int.Parse(chapterTwoLevels[i][2]) < 31)
             {
-                booData = 8;
+                if (chapterTwoLevels[i][3] == "2")
+                {
+                    chapterTwoPassed16To30++;
+                }
+                if (chapterTwoPassed16To30 == 15)
+                {
+                    pendingAchievement = 6;
+                }
+            }
+            string[] entry31 = (string[])AL_Data[31];
+            if ((entry31[4]) != "2" && int.Parse(chapterTwoLevels[i][2]) >= 31 && int.Parse(chapterTwoLevels[i][2]) < 41)
+            {
+                if (chapterTwoLevels[i][3] == "2")
+                {
+                    chapterTwoPassed31To40++;
+                }
+                if (chapterTwoPassed31To40 == 10)
+                {
+                    pendingAchievement = 7;
+                }
+            }
+        }
+        for (int i = 0; i < christmasLevels.Count; i++)
+        {
+            if (christmasLevels[i][3] == "2")
+            {
+                christmasPassed++;
+            }
+            if (christmasPassed == 10)
+            {
+                pendingAchievement = 8;
             }
         }
         #endregion
@@ -273,7 +273,7 @@ public class GameManager : define
         {
             Map26 = 0;
             Map16 = 0;
-            booData = 0;
+            pendingAchievement = 0;
             instance = this;
 	        name = "GameManager";
             return;
@@ -286,7 +286,7 @@ public class GameManager : define
     // Use this for initialization
     void Start()
     {
-        adve = 10;
+        rollerVideoLimit = 10;
         level_restart = 0;
         booDatabool = 0;
         dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
@@ -301,7 +301,7 @@ public class GameManager : define
         images1[0] = transform.Find("MaskManager/Image (2)").gameObject;
         images1[1] = images[1];
         images1[2] = transform.Find("MaskManager/Image (3)").gameObject;
-        intImage = 1;
+        hintStage = 1;
 
 
         initGameManager();
@@ -376,15 +376,15 @@ public class GameManager : define
     //看广告反噬机制
     public void TheIllEffectsOfAdvertisingWay(Button but, GameObject obj)
     {
-        if (sd == 0)
+        if (coolingDown == 0)
         {
-            sd += 1;
+            coolingDown += 1;
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
                 but.enabled = true;
                 obj.SetActive(false);
                 but.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
-                sd = 0;
+                coolingDown = 0;
                 _playerCache._playerData.WhetherCanDrawALottery = 0;
                 _playerCore.saveProfile();
             }, 300));
@@ -399,12 +399,12 @@ public class GameManager : define
             _playerCache._playerData.TimeData = define.getTimeStampByMilli();
             _playerCache._playerData.WhetherCanDrawALottery = 1;
             _playerCache._playerData.LookAtTheNumberOfRaffleTickets = 0;
-            string[] _AL_list3 = (string[])Al2[UnityEngine.Random.Range(0, Al2.Count)];
-            _playerCache._playerData.MeatDataNumber1 = _AL_list3[0] + "@" + _AL_list3[5];
-            string[] _AL_list4 = (string[])Al1[UnityEngine.Random.Range(0, Al1.Count)];
-            _playerCache._playerData.HandDataNumber1 = _AL_list4[0] + "@" + _AL_list4[5];
-            string[] _AL_list5 = (string[])Al3[UnityEngine.Random.Range(0, Al3.Count)];
-            _playerCache._playerData.PersonDataNumber1 = _AL_list5[0] + "@" + _AL_list5[5];
+            string[] meat = (string[])Al2[UnityEngine.Random.Range(0, Al2.Count)];
+            _playerCache._playerData.MeatDataNumber1 = meat[0] + "@" + meat[5];
+            string[] hand = (string[])Al1[UnityEngine.Random.Range(0, Al1.Count)];
+            _playerCache._playerData.HandDataNumber1 = hand[0] + "@" + hand[5];
+            string[] person = (string[])Al3[UnityEngine.Random.Range(0, Al3.Count)];
+            _playerCache._playerData.PersonDataNumber1 = person[0] + "@" + person[5];
             _playerCore.saveProfile();
         }
         sp_turntable.Find("MeatDataNumberFake").GetComponent<Image>().sprite = ChangeToSprite((Texture2D)UnityEngine.Resources.Load("picture/picture/" + _playerCache._playerData.MeatDataNumber1.Split('@')[1]));

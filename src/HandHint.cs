@@ -19,9 +19,9 @@ public class HandHint : define, IPointerDownHandler, IPointerUpHandler
         MouthMove.boolLay++;
         try
         {
-            GameManager.GobjBool = false;
-            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool1", false);
-            GameManager.Gobj1.GetComponent<Animator>().SetBool("bool2", true);
+            GameManager.nextLevelMayBlink = false;
+            GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool1", false);
+            GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool2", true);
         }
         catch (System.Exception EX)
         {

@@ -26,7 +26,7 @@ public class HandMove : define,IPointerDownHandler
         box.transform.localScale = new Vector3(1, 1, 1);
         gameObject.transform.Find("Hand").GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0);
         GameManager.control[1] = this.gameObject;
-        GameManager.tiem = 1;
+        GameManager.secondsSinceRelease = 1;
         for (int i = 0; i < _move_pro.Length; i++)
         {
             _move_prov3[i] = _move_pro[i].position;
@@ -120,28 +120,28 @@ public class HandMove : define,IPointerDownHandler
     {
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
         {
-            GameManager.tiem++;
+            GameManager.secondsSinceRelease++;
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                GameManager.tiem++;
+                GameManager.secondsSinceRelease++;
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
-                    GameManager.tiem++;
+                    GameManager.secondsSinceRelease++;
                     StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                     {
-                        GameManager.tiem++;
+                        GameManager.secondsSinceRelease++;
                         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                         {
-                            GameManager.tiem++;
+                            GameManager.secondsSinceRelease++;
                             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                             {
-                                GameManager.tiem++;
-                                if (GameManager.tiem >= 6)
+                                GameManager.secondsSinceRelease++;
+                                if (GameManager.secondsSinceRelease >= 6)
                                 {
-                                    GameManager.KBool = true;
+                                    GameManager.restartHintDue = true;
                                     try
                                     {
-                                        if (!GameManager.layDown.enabled && GameManager.KBool && Destination.DestinationData)
+                                        if (!GameManager.layDown.enabled && GameManager.restartHintDue && Destination.DestinationData)
                                         {
                                             if (MainUIManager.MinorCheckpointRecord1 == "3" && MainUIManager.LargeCheckpointRecord == "1")
                                             {
@@ -155,9 +155,9 @@ public class HandMove : define,IPointerDownHandler
                                             }
                                             if (MainUIManager.MinorCheckpointRecord2 != "5" && MainUIManager.MinorCheckpointRecord2 != "11")
                                             {
-                                                GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", false);
-                                                GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", true);
-                                                GameManager.KBool = false;
+                                                GameManager.restartButton.GetComponent<Animator>().SetBool("bool2", false);
+                                                GameManager.restartButton.GetComponent<Animator>().SetBool("bool1", true);
+                                                GameManager.restartHintDue = false;
                                             }
                                         }
                                     }
@@ -187,9 +187,9 @@ public class HandMove : define,IPointerDownHandler
             {
                 GameManager.layDown.enabled = false;
                 move4();
-                GameManager.GobjBool = false;
-                GameManager.Gobj1.GetComponent<Animator>().SetBool("bool1", false);
-                GameManager.Gobj1.GetComponent<Animator>().SetBool("bool2", true);
+                GameManager.nextLevelMayBlink = false;
+                GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool1", false);
+                GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool2", true);
             }
             catch (System.Exception) { }
             transform.Find("Hand").transform.GetChild(0).GetChild(0).GetComponent<animatioControl>().way();

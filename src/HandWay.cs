@@ -18,7 +18,7 @@ public class HandWay : define,IPointerDownHandler
 
         if (MainUIManager.MinorCheckpointRecord1 != "2")
         {
-            if (GameManager.intImage == 1)
+            if (GameManager.hintStage == 1)
             {
                 Vector2 targe = new Vector2(_move1.transform.position.x, _move1.transform.position.y);
                 GetComponent<Rigidbody2D>().DOMove(targe, 4f, false);
@@ -28,7 +28,7 @@ public class HandWay : define,IPointerDownHandler
                     GetComponent<Rigidbody2D>().freezeRotation = true;
                 }, 4f));
             }
-            else if (GameManager.intImage == 2)
+            else if (GameManager.hintStage == 2)
             {
                 Vector2 targe = new Vector2(_move2.transform.position.x, _move2.transform.position.y);
                 GetComponent<Rigidbody2D>().DOMove(targe, 4f, false);
@@ -58,28 +58,28 @@ public class HandWay : define,IPointerDownHandler
         }
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
         {
-        GameManager.tiem++;
+        GameManager.secondsSinceRelease++;
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
         {
-        GameManager.tiem++;
+        GameManager.secondsSinceRelease++;
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
         {
-                GameManager.tiem++;
+                GameManager.secondsSinceRelease++;
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
-                    GameManager.tiem++;
+                    GameManager.secondsSinceRelease++;
                     StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                     {
-                        GameManager.tiem++;
+                        GameManager.secondsSinceRelease++;
                         StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                         {
-                            GameManager.tiem++;
-                            if (GameManager.tiem >= 6)
+                            GameManager.secondsSinceRelease++;
+                            if (GameManager.secondsSinceRelease >= 6)
                             {
-                                GameManager.KBool = true;
+                                GameManager.restartHintDue = true;
                                 try
                                 {
-                                    if (!GameManager.layDown.enabled && GameManager.KBool && Destination.DestinationData)
+                                    if (!GameManager.layDown.enabled && GameManager.restartHintDue && Destination.DestinationData)
                                     {
                                         if (MainUIManager.MinorCheckpointRecord1 == "3" && MainUIManager.LargeCheckpointRecord == "1")
                                         {
@@ -90,15 +90,15 @@ public class HandWay : define,IPointerDownHandler
                                                 GameManager.images1[2].SetActive(true);
                                             }
                                             db.CloseDB();
-                                            GameManager.Gobj.gameObject.transform.parent.parent.parent.parent.GetComponent<NewSetWay>().temporary();
+                                            GameManager.restartButton.gameObject.transform.parent.parent.parent.parent.GetComponent<NewSetWay>().temporary();
                                         }
                                         if (transform.parent.name == "2")
                                         {
                                             GameManager.images1[2].SetActive(false);
                                         }
-                                        GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", false);
-                                        GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", true);
-                                        GameManager.KBool = false;
+                                        GameManager.restartButton.GetComponent<Animator>().SetBool("bool2", false);
+                                        GameManager.restartButton.GetComponent<Animator>().SetBool("bool1", true);
+                                        GameManager.restartHintDue = false;
                                     }
                                 }
                                 catch (System.Exception) { }
@@ -123,7 +123,7 @@ public class HandWay : define,IPointerDownHandler
                 _playerCore.saveProfile();
             }
             #endregion
-            if (GameManager.intImage == 1 && MainUIManager.MinorCheckpointRecord1 == "3" && transform.parent.name != "2")
+            if (GameManager.hintStage == 1 && MainUIManager.MinorCheckpointRecord1 == "3" && transform.parent.name != "2")
             {
                 GameManager.images1[2].SetActive(true);
             }

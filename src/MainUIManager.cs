@@ -135,13 +135,13 @@ public class MainUIManager : define
         try
         {
             bool available = IronSource.Agent.isRewardedVideoAvailable();
-            if (!available && GameManager.Gobj1.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
+            if (!available && GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
             {
-                GameManager.Gobj1.gameObject.GetComponent<Image>().sprite = _gameManager.spS[0];
+                GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite = _gameManager.spS[0];
             }
-            else if (available && GameManager.Gobj1.gameObject.GetComponent<Image>().sprite == _gameManager.spS[0])
+            else if (available && GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite == _gameManager.spS[0])
             {
-                GameManager.Gobj1.gameObject.GetComponent<Image>().sprite = _gameManager.spS[1];
+                GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite = _gameManager.spS[1];
             }
         }
         catch (System.Exception ex)

@@ -13,45 +13,45 @@ public class MapEvent : define {
         db.OpenDB("test3.db");
         GameManager.AL_list = db.SingleSelectWhere("SELECT * FROM minorlevel ");
         db.CloseDB();
-        if (GameManager.booData == 1)
+        if (GameManager.pendingAchievement == 1)
         {
             HurdlesEvent("0", 0);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 2)
+        else if (GameManager.pendingAchievement == 2)
         {
             HurdlesEvent("26", 26);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 3)
+        else if (GameManager.pendingAchievement == 3)
         {
             HurdlesEvent("27", 27);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 4)
+        else if (GameManager.pendingAchievement == 4)
         {
             HurdlesEvent("28", 28);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 5)
+        else if (GameManager.pendingAchievement == 5)
         {
             HurdlesEvent("29", 29);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 6)
+        else if (GameManager.pendingAchievement == 6)
         {
             HurdlesEvent("30", 30);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 7)
+        else if (GameManager.pendingAchievement == 7)
         {
             HurdlesEvent("31", 31);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
-        else if (GameManager.booData == 8)
+        else if (GameManager.pendingAchievement == 8)
         {
             HurdlesEvent("32", 32);
-            GameManager.booData = 0;
+            GameManager.pendingAchievement = 0;
         }
     }
     public void HurdlesEvent(string id, int data)

@@ -86,13 +86,13 @@ public class NewSetWay : UIAlertLayer {
             }, 1f));
         });
        
-       GameManager.Gobj= Restart.gameObject;
-       GameManager.Gobj1 = TheNextLevel.gameObject;
+       GameManager.restartButton= Restart.gameObject;
+       GameManager.nextLevelButton = TheNextLevel.gameObject;
 
 
-        GameManager.Gobj.GetComponent<Animator>().Play("State");
+        GameManager.restartButton.GetComponent<Animator>().Play("State");
 
-        GameManager.Gobj1.GetComponent<Animator>().Play("State");
+        GameManager.nextLevelButton.GetComponent<Animator>().Play("State");
 
         if (_playerCache._playerData.isMusic)
         {
@@ -152,7 +152,7 @@ public class NewSetWay : UIAlertLayer {
         TheNextLevel.onClick.AddListener(delegate () {
             //判断是否有下一关游戏 
             //获取末端游戏关卡对应图片
-                if (GameManager.Gobj1.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
+                if (GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
                 {
                     _maskLayer.ShowOnlyAlert(kAlertTypes.promptDialogBox, null);
                 }
@@ -172,22 +172,22 @@ public class NewSetWay : UIAlertLayer {
              
                 if (!GameManager.images1[0].activeSelf)
                 {
-                    GameManager.intImage = 2;
+                    GameManager.hintStage = 2;
                 }
                 GameManager.images1[2].SetActive(false);
-                GameManager.tiem = 1;
+                GameManager.secondsSinceRelease = 1;
 
-                GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
-                GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
+                GameManager.restartButton.GetComponent<Animator>().SetBool("bool1", false);
+                GameManager.restartButton.GetComponent<Animator>().SetBool("bool2", true);
 
                 //计数器
 				Hashtable param = new Hashtable();		
-				GameManager.GobjBool = true;
+				GameManager.nextLevelMayBlink = true;
 
 
 				if (!GameManager.layDown.enabled)
 				{
-					GameManager.intbools++;
+					GameManager.failedTries++;
 
 					if (GameManager.control[0].transform.parent.name == "49")
 					{

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 幸运转盘: the lucky roller popup. GameManager.TimeData1Way refreshes its three prizes and shows
 /// which draw button the player has; btnStart spends a free draw, btnStart1 earns one with a
-/// rewarded video until GameManager.adve videos are watched.
+/// rewarded video until GameManager.rollerVideoLimit videos are watched.
 /// </summary>
 public class TheLuckyRoller : UIAlertLayer
 {
@@ -47,7 +47,7 @@ public class TheLuckyRoller : UIAlertLayer
             {
                 IronSource.Agent.showRewardedVideo();
                 _playerCache._playerData.LookAtTheNumberOfRaffleTickets++;
-                if (_playerCache._playerData.LookAtTheNumberOfRaffleTickets >= GameManager.adve)
+                if (_playerCache._playerData.LookAtTheNumberOfRaffleTickets >= GameManager.rollerVideoLimit)
                 {
                     _playerCache._playerData.WhetherCanDrawALottery = -1;
                     _playerCore.saveProfile();

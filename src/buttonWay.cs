@@ -18,15 +18,15 @@ public class buttonWay : define
         
     }
     public void way() {
-        if (!GameManager.images1[0].activeSelf) { GameManager.intImage = 2; }
+        if (!GameManager.images1[0].activeSelf) { GameManager.hintStage = 2; }
         GameManager.images1[2].SetActive(false);
-        GameManager.tiem = 1;
-        GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
-        GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
+        GameManager.secondsSinceRelease = 1;
+        GameManager.restartButton.GetComponent<Animator>().SetBool("bool1", false);
+        GameManager.restartButton.GetComponent<Animator>().SetBool("bool2", true);
         Hashtable ht = new Hashtable();
         ht.Add("type", (int)kManagements.Level);
         ht.Add("type1", true);
         PostNotification(kNotificationKeys.TheInterfaceConversion, ht);
-        GameManager.intbools += 1;
+        GameManager.failedTries += 1;
     }
 }

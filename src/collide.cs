@@ -28,11 +28,11 @@ public class collide : define
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (GameManager.Gobj2 != collision.gameObject && collision.gameObject.tag != "Level" && collision.gameObject.tag != "Player" && collision.gameObject.tag != "player1" && collision.gameObject.tag != "X")
+        if (GameManager.lastKnocked != collision.gameObject && collision.gameObject.tag != "Level" && collision.gameObject.tag != "Player" && collision.gameObject.tag != "player1" && collision.gameObject.tag != "X")
         {
             if (ABool == 0) {
                 ABool++;
-                GameManager.Gobj2 = collision.gameObject;
+                GameManager.lastKnocked = collision.gameObject;
                 _gameManager.Music.PlayOneShot(_gameManager.Musics[1]);
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
                     ABool = 0;

@@ -41,20 +41,20 @@ public class lightning : define
     }
     //闪电锅炉
     public void way() {
-        // intImage becomes 2 only while images1[0] is hidden. Every other update here runs on each
-        // call, so intbools grows by one per call.
+        // hintStage becomes 2 only while images1[0] is hidden. Every other update here runs on each
+        // call, so failedTries grows by one per call.
         if (!GameManager.images1[0].activeSelf)
         {
-            GameManager.intImage = 2;
+            GameManager.hintStage = 2;
         }
         GameManager.images1[2].SetActive(false);
-        GameManager.tiem=1;
-        GameManager.Gobj.GetComponent<Animator>().SetBool("bool1", false);
-        GameManager.Gobj.GetComponent<Animator>().SetBool("bool2", true);
+        GameManager.secondsSinceRelease=1;
+        GameManager.restartButton.GetComponent<Animator>().SetBool("bool1", false);
+        GameManager.restartButton.GetComponent<Animator>().SetBool("bool2", true);
         Hashtable xx = new Hashtable();
         xx.Add("type", (int)kManagements.Level);
         xx.Add("type1", true);
         PostNotification(kNotificationKeys.TheInterfaceConversion, xx);
-        GameManager.intbools += 1;
+        GameManager.failedTries += 1;
     }
 }

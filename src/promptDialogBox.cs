@@ -18,15 +18,15 @@ public class promptDialogBox : UIAlertLayer
         play.onClick.AddListener(delegate ()
         {
             LorbetraSdkUtil.GetInstance().CreateAd("level_skip");
-            if (GameManager.Gobj1.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
+            if (GameManager.nextLevelButton.gameObject.GetComponent<Image>().sprite == _gameManager.spS[1])
             {
                 bool isLoaded = IronSource.Agent.isRewardedVideoAvailable();
                 if (isLoaded)
                 {
                     IronSource.Agent.showRewardedVideo();
-                    GameManager.Gobj1.GetComponent<Animator>().SetBool("bool1", false);
-                    GameManager.Gobj1.GetComponent<Animator>().SetBool("bool2", true);
-                    GameManager.intbools = 0;
+                    GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool1", false);
+                    GameManager.nextLevelButton.GetComponent<Animator>().SetBool("bool2", true);
+                    GameManager.failedTries = 0;
                     GameManager.RewardJudgment = 0;
 
                     if (MainUIManager.LargeCheckpointRecord == "1")

@@ -1,5 +1,5 @@
 /*
- * Start hides every object in GameManager.images and images1. When intImage is 1 and the current
+ * Start hides every object in GameManager.images and images1. When hintStage is 1 and the current
  * minor level is not unlocked (lock is not "2"), it shows images[0]. The first time an object
  * named "Mouth" enters, several things happen. Its parent moves to pos and MouthMove.v3 records
  * that spot. MouthMove.boolLay is incremented. The 3D BoxCollider on control[0] is disabled and
@@ -32,7 +32,7 @@ public class rhythmControl1 : define
             item.SetActive(false);
         }
 
-        if (GameManager.intImage == 1)
+        if (GameManager.hintStage == 1)
         {
             dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
             db.OpenDB("test3.db");
@@ -70,7 +70,7 @@ public class rhythmControl1 : define
             GameManager.control[0].GetComponent<BoxCollider>().enabled = false;
             GameManager.control[1].GetComponent<BoxCollider2D>().enabled = true;
 
-            // Unlike the check in Start, this one runs whatever intImage is.
+            // Unlike the check in Start, this one runs whatever hintStage is.
             dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
             db.OpenDB("test3.db");
             if (((string[])db.SingleSelectWhere("SELECT lock FROM minorlevel WHERE level=" + MainUIManager.MinorCheckpointRecord1 + " and majorhurdles = " + MainUIManager.LargeCheckpointRecord)[0])[0] != "2")

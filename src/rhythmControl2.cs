@@ -1,10 +1,10 @@
 /*
- * Start hides every object in GameManager.images and images1. When intImage is 1 and the current
+ * Start hides every object in GameManager.images and images1. When hintStage is 1 and the current
  * minor level does not have lock "2", it shows images1[0]. The first time an object named "Mouth"
  * enters, several things happen. Its parent is placed at pos and MouthMove.v3 is set to that
  * position. MouthMove.boolLay is incremented. The BoxCollider on control[0] is turned off and the
  * BoxCollider2D on control[1] is turned on. images1[0] is hidden, and images1[1] appears under the
- * same intImage and lock conditions as in Start.
+ * same hintStage and lock conditions as in Start.
  */
 using UnityEngine;
 
@@ -32,7 +32,7 @@ public class rhythmControl2 : define
             item.SetActive(false);
         }
 
-        if (GameManager.intImage == 1)
+        if (GameManager.hintStage == 1)
         {
             dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
             db.OpenDB("test3.db");
@@ -69,9 +69,9 @@ public class rhythmControl2 : define
 
             GameManager.control[0].GetComponent<BoxCollider>().enabled = false;
             GameManager.control[1].GetComponent<BoxCollider2D>().enabled = true;
-            // The second hint depends on intImage here too, unlike the same step in
+            // The second hint depends on hintStage here too, unlike the same step in
             // rhythmControl1.
-            if (GameManager.intImage == 1)
+            if (GameManager.hintStage == 1)
             {
                 dbAccess db = _gameManager.MainUI.gameObject.GetComponent<dbAccess>();
                 db.OpenDB("test3.db");

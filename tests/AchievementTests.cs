@@ -122,10 +122,10 @@ public class AchievementTests : World
         Assert.Equal(10, Gold());
         Assert.Null(Popup<rebounding>());
 
-        GameManager.booData = 3;
+        GameManager.pendingAchievement = 3;
         events.HurdlesEvent("1", "1");
         Assert.Equal("2", State(27));
-        Assert.Equal(0, GameManager.booData);
+        Assert.Equal(0, GameManager.pendingAchievement);
     }
 
     [Theory]
@@ -137,15 +137,15 @@ public class AchievementTests : World
     [InlineData("majorhurdles=2 and level between 16 and 30", 6, 1)]
     [InlineData("majorhurdles=2 and level between 31 and 40", 7, 1)]
     [InlineData("majorhurdles=-1", 8, 1)]
-    public void J16_SendToServiceCountsPassedLevels(string passed, int booData, int chapterTwo)
+    public void J16_SendToServiceCountsPassedLevels(string passed, int pendingAchievement, int chapterTwo)
     {
         Settle();
         Query("UPDATE minorlevel SET lock=2 WHERE " + passed);
         GameManager.AL_list = Query("SELECT * FROM minorlevel");
         GameManager.AL_Data = Query("SELECT * FROM illustratedHandbook");
-        GameManager.booData = 0;
+        GameManager.pendingAchievement = 0;
         scene.gameManager.SendToService();
-        Assert.Equal(booData, GameManager.booData);
+        Assert.Equal(pendingAchievement, GameManager.pendingAchievement);
         Assert.Equal(chapterTwo, Saved().SelectLargeCheckpointBool);
     }
 
@@ -157,9 +157,9 @@ public class AchievementTests : World
         Query("UPDATE illustratedHandbook SET state=2 WHERE id=0");
         GameManager.AL_list = Query("SELECT * FROM minorlevel");
         GameManager.AL_Data = Query("SELECT * FROM illustratedHandbook");
-        GameManager.booData = 0;
+        GameManager.pendingAchievement = 0;
         scene.gameManager.SendToService();
-        Assert.Equal(0, GameManager.booData);
+        Assert.Equal(0, GameManager.pendingAchievement);
     }
 
     static GameObject Reporter(GameObject level, string name, params System.Type[] types)

@@ -20,12 +20,12 @@ public class HandMouthRopeTests : Gameplay
         Assert.Equal(hand._move1.position, hand.transform.position);
         Assert.Equal(RigidbodyConstraints2D.FreezePosition | RigidbodyConstraints2D.FreezeRotation, hand.GetComponent<Rigidbody2D>().constraints);
 
-        GameManager.tiem = 1;
+        GameManager.secondsSinceRelease = 1;
         hand.OnPointerDown(Tap());
         Assert.False(GameManager.layDown.enabled);
         Assert.Equal(1, Saved().TheAmountOfMeat);
         Assert.True(hand.transform.Find("Hand").GetChild(0).GetComponent<Animator>().GetBool("bool1"));
-        Animator restart = GameManager.Gobj.GetComponent<Animator>();
+        Animator restart = GameManager.restartButton.GetComponent<Animator>();
         Host.Run(5.5f);
         Assert.False(restart.GetBool("bool1"));
         Host.Run(0.6f);
@@ -60,7 +60,7 @@ public class HandMouthRopeTests : Gameplay
 
         hand.GetComponent<HandMove>().OnPointerDown(Tap());
         Assert.False(GameManager.layDown.enabled);
-        Assert.True(GameManager.Gobj1.GetComponent<Animator>().GetBool("bool2"));
+        Assert.True(GameManager.nextLevelButton.GetComponent<Animator>().GetBool("bool2"));
         Host.Run(2.1f);
         Assert.Equal(new Vector3(3, 4, 0), hand.transform.position);
         Assert.Equal(RigidbodyConstraints2D.FreezePosition, hand.GetComponent<Rigidbody2D>().constraints);
@@ -81,7 +81,7 @@ public class HandMouthRopeTests : Gameplay
         Assert.Equal(1, MouthMove.boolLay);
         hint.OnPointerUp(Tap());
         Assert.Equal(2, MouthMove.boolLay);
-        Assert.False(GameManager.GobjBool);
+        Assert.False(GameManager.nextLevelMayBlink);
     }
 
     [Fact]
@@ -118,7 +118,7 @@ public class HandMouthRopeTests : Gameplay
         GameObject lips = Scene.Obj("Mouth", mouthObject.transform, typeof(BoxCollider2D));
         GameObject spot = Scene.Obj("Spot", level.transform);
         spot.transform.position = new Vector3(1.5f, -2, 0);
-        GameManager.intImage = 1;
+        GameManager.hintStage = 1;
         GameObject first = Piece("Step1", level.transform, typeof(rhythmControl1));
         Live<rhythmControl1>(first, r => r.pos = spot);
         Host.Step();

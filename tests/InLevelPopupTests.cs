@@ -89,11 +89,11 @@ public class InLevelPopupTests : World
     public void J6_RestartReloadsWithoutTitleAndCountsReleasedTries()
     {
         Settle();
-        GameManager.intbools = 0;
+        GameManager.failedTries = 0;
         GameManager.Map16 = 0;
         Tap(Hud().Restart);
         Host.Step();
-        Assert.Equal(0, GameManager.intbools);
+        Assert.Equal(0, GameManager.failedTries);
         Assert.Equal(new[] { kAlertTypes.set }, Popups());
 
         Host.Step();
@@ -103,7 +103,7 @@ public class InLevelPopupTests : World
         Tap(Hud().Restart);
         Host.Step();
         Assert.True(level == null);
-        Assert.Equal(1, GameManager.intbools);
+        Assert.Equal(1, GameManager.failedTries);
         Assert.Equal(1, GameManager.Map16);
         Assert.Equal(new[] { kAlertTypes.set }, Popups());
 
@@ -208,7 +208,7 @@ public class InLevelPopupTests : World
 
     promptDialogBox Prompt()
     {
-        GameManager.Gobj1.GetComponent<Image>().sprite = scene.gameManager.spS[1];
+        GameManager.nextLevelButton.GetComponent<Image>().sprite = scene.gameManager.spS[1];
         scene.mask.ShowOnlyAlert(kAlertTypes.promptDialogBox);
         Host.Step();
         return Popup<promptDialogBox>();
@@ -220,16 +220,16 @@ public class InLevelPopupTests : World
         Settle();
         promptDialogBox prompt = Prompt();
         Assert.Equal("FREE", prompt.text[0].text);
-        GameManager.intbools = 3;
+        GameManager.failedTries = 3;
         Tap(prompt.play);
-        Assert.Equal(3, GameManager.intbools);
+        Assert.Equal(3, GameManager.failedTries);
         Assert.Equal(0, IronSource.Agent.rewardedVideosShown);
 
         IronSource.Agent.SetRewardedVideoReadyForTest(true);
         Tap(prompt.play);
-        Assert.Equal(0, GameManager.intbools);
+        Assert.Equal(0, GameManager.failedTries);
         Assert.Equal(1, IronSource.Agent.rewardedVideosShown);
-        Assert.True(GameManager.Gobj1.GetComponent<Animator>().GetBool("bool2"));
+        Assert.True(GameManager.nextLevelButton.GetComponent<Animator>().GetBool("bool2"));
         Assert.Null(Popup<SelectLargeCheckpoint>());
 
         scene.gameManager.GetComponent<PlayerCache>()._playerData.MinorCheckpointRecordName = "61";

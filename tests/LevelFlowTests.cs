@@ -130,11 +130,11 @@ public class LevelFlowTests : World
         Assert.False(toJudge.obj[0].activeSelf);
         Assert.True(toJudge.obj[1].activeSelf);
 
-        GameManager.intbools = 0;
+        GameManager.failedTries = 0;
         button.GetComponent<buttonWay>().way();
         Host.Step();
         Assert.True(level == null);
-        Assert.Equal(1, GameManager.intbools);
+        Assert.Equal(1, GameManager.failedTries);
         Assert.Equal(new[] { kAlertTypes.set }, Popups());
 
         level = CurrentLevel();
@@ -145,7 +145,7 @@ public class LevelFlowTests : World
         Host.Step();
         lights.GetComponent<lightning>().way();
         Host.Step();
-        Assert.Equal(2, GameManager.intbools);
+        Assert.Equal(2, GameManager.failedTries);
         level = CurrentLevel();
         GameObject snow = Scene.Obj("Snow", level.transform, typeof(Christmas), typeof(Animator));
         snow.GetComponent<Christmas>().way();

@@ -135,7 +135,7 @@ public class PiecesTests : Gameplay
         Trigger("OnTriggerEnter2D", wood, Scene.Obj("Other", level.transform));
         Trigger("OnTriggerEnter2D", wood, meat);
         Assert.Equal(1, Played(1));
-        Assert.Same(stick, GameManager.Gobj2);
+        Assert.Same(stick, GameManager.lastKnocked);
         Host.Run(0.55f);
         Trigger("OnTriggerEnter2D", wood, Scene.Obj("Other", level.transform));
         Assert.Equal(2, Played(1));
