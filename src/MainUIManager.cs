@@ -16,7 +16,7 @@ public class MainUIManager : define
     public static string MinorCheckpointRecord1;
     public static string MinorCheckpointRecord2;
     public static string MinorCheckpointRecord_1;
-    public static int asdf;
+    public static int homeImagesShown;
     string cameraPath;
     void Start()
     {
@@ -62,7 +62,7 @@ public class MainUIManager : define
         hash1.Add("type", (int)kManagements.Level);
 
         PostNotification(kNotificationKeys.TheInterfaceConversion, hash1);
-        asdf = 0;
+        homeImagesShown = 0;
         if (MinorCheckpointRecord1 != "1")
         {
             Hashtable hash = new Hashtable();
@@ -74,38 +74,38 @@ public class MainUIManager : define
 
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
 {
-    if (asdf == 0)
+    if (homeImagesShown == 0)
     {
 
-        MainInterfaceObj.GetComponent<HomePage>().imagess[asdf].SetActive(true);
-        asdf++;
+        MainInterfaceObj.GetComponent<HomePage>().imagess[homeImagesShown].SetActive(true);
+        homeImagesShown++;
     }
 }, 1.5f));
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                if (asdf == 1)
+                if (homeImagesShown == 1)
                 {
 
-                    MainInterfaceObj.GetComponent<HomePage>().imagess[asdf].SetActive(true);
-                    asdf++;
+                    MainInterfaceObj.GetComponent<HomePage>().imagess[homeImagesShown].SetActive(true);
+                    homeImagesShown++;
                 }
             }, 3f));
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                if (asdf == 2)
+                if (homeImagesShown == 2)
                 {
 
-                    MainInterfaceObj.GetComponent<HomePage>().imagess[asdf].SetActive(true);
-                    asdf++;
+                    MainInterfaceObj.GetComponent<HomePage>().imagess[homeImagesShown].SetActive(true);
+                    homeImagesShown++;
                 }
             }, 4.5f));
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                if (asdf == 3)
+                if (homeImagesShown == 3)
                 {
 
-                    MainInterfaceObj.GetComponent<HomePage>().imagess[asdf].SetActive(true);
-                    asdf++;
+                    MainInterfaceObj.GetComponent<HomePage>().imagess[homeImagesShown].SetActive(true);
+                    homeImagesShown++;
                 }
             }, 6f));
 
@@ -113,7 +113,7 @@ public class MainUIManager : define
         //开启游戏
         MainInterfaceObj.GetComponent<HomePage>().startGame.onClick.AddListener(delegate
         {
-            if (asdf >= 4)
+            if (homeImagesShown >= 4)
             {
                 Hashtable hash2 = new Hashtable();
                 hash2.Add("type", (int)kManagements.Level);
@@ -123,8 +123,8 @@ public class MainUIManager : define
             }
             _gameManager.UIMain.LevelObj.GetComponent<LevelManager>().imageOBJ.transform.SetParent(_gameManager.UIMain.LevelObj.GetComponent<LevelManager>().imageOBJ.transform.parent.GetChild(2), false);
             _gameManager.UIMain.LevelObj.GetComponent<LevelManager>().imageOBJ.transform.SetParent(_gameManager.UIMain.LevelObj.GetComponent<LevelManager>().imageOBJ.transform.parent.parent, false);
-            MainInterfaceObj.GetComponent<HomePage>().imagess[asdf].SetActive(true);
-            asdf++;
+            MainInterfaceObj.GetComponent<HomePage>().imagess[homeImagesShown].SetActive(true);
+            homeImagesShown++;
 
         });
         StopCoroutine("availableWay");
@@ -159,21 +159,21 @@ public class MainUIManager : define
        
         if (LargeCheckpointRecord == "1")
         {
-            int _int = int.Parse(MinorCheckpointRecord1);
-            _int++;
-            MinorCheckpointRecord1 = _int.ToString();
+            int level = int.Parse(MinorCheckpointRecord1);
+            level++;
+            MinorCheckpointRecord1 = level.ToString();
         }
         else if (LargeCheckpointRecord == "2")
         {
-            int _int = int.Parse(MinorCheckpointRecord2);
-            _int++;
-            MinorCheckpointRecord2 = _int.ToString();
+            int level = int.Parse(MinorCheckpointRecord2);
+            level++;
+            MinorCheckpointRecord2 = level.ToString();
         }
         else if (LargeCheckpointRecord == "-1")
         {
-            int _int = int.Parse(MinorCheckpointRecord_1);
-            _int++;
-            MinorCheckpointRecord_1 = _int.ToString();
+            int level = int.Parse(MinorCheckpointRecord_1);
+            level++;
+            MinorCheckpointRecord_1 = level.ToString();
         }
         Hashtable hash1 = new Hashtable();
         hash1.Add("type", (int)kManagements.Level);
@@ -191,9 +191,9 @@ public class MainUIManager : define
     private void managementAnimationOut(Hashtable hash = null)
     {
         _maskLayer.CleanAlert(kAlertTypes.Rebounding);
-        foreach (KeyValuePair<kAlertTypes, GameObject> asdf in _maskLayer._prefabRelated)
+        foreach (KeyValuePair<kAlertTypes, GameObject> alert in _maskLayer._prefabRelated)
         {
-            _maskLayer.RemoveOnlyAlert(asdf.Key);
+            _maskLayer.RemoveOnlyAlert(alert.Key);
         }
         if (hash != null)
         {
@@ -243,9 +243,9 @@ public class MainUIManager : define
                     catch (System.Exception EX)
                     {
 
-                        if (asdf >= 4)
+                        if (homeImagesShown >= 4)
                         {
-                            asdf = 0;
+                            homeImagesShown = 0;
                             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                             {
                                 Hashtable _hash2 = new Hashtable();
@@ -270,21 +270,20 @@ public class MainUIManager : define
     }
     public void OpenLargePass()
     {
-        int _int = 0;
         GetComponent<dbAccess>().OpenDB("test3.db");
-        ArrayList nnn = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level   WHERE name=" + LargeCheckpointRecord);
-        ArrayList nn = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level   WHERE name=" + (int.Parse(LargeCheckpointRecord) + 1).ToString());
-        ArrayList n = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM minorlevel   WHERE name=" + LargeCheckpointRecord);
+        ArrayList chapter = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level   WHERE name=" + LargeCheckpointRecord);
+        ArrayList nextChapter = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level   WHERE name=" + (int.Parse(LargeCheckpointRecord) + 1).ToString());
+        ArrayList levels = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM minorlevel   WHERE name=" + LargeCheckpointRecord);
 
         GetComponent<dbAccess>().CloseDB();
 
-        string[] sd2 = (string[])nn[0];
-        if (sd2[1] != "1")
+        string[] nextChapterRow = (string[])nextChapter[0];
+        if (nextChapterRow[1] != "1")
         {
 
 
-            string[] sd3 = (string[])nnn[0];
-            if (int.Parse(sd3[2]) == n.Count * 3)
+            string[] chapterRow = (string[])chapter[0];
+            if (int.Parse(chapterRow[2]) == levels.Count * 3)
             {
                 GetComponent<dbAccess>().OpenDB("test3.db");
 
@@ -348,10 +347,10 @@ public class MainUIManager : define
             return;
         }
         GetComponent<dbAccess>().OpenDB("test3.db");
-        ArrayList n = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level WHERE name=" + levelNumber);
+        ArrayList chapter = GetComponent<dbAccess>().SingleSelectWhere("SELECT * FROM level WHERE name=" + levelNumber);
         GetComponent<dbAccess>().CloseDB();
-        string[] sd = (string[])n[0];
-        if (sd[1] == "1")
+        string[] row = (string[])chapter[0];
+        if (row[1] == "1")
         {
             LargeCheckpointRecord = st;
 

@@ -60,10 +60,10 @@ public class StartTests : World
 
         Tap(home.startGame);
         Assert.True(home.imagess[1].activeSelf);
-        Assert.Equal(2, MainUIManager.asdf);
+        Assert.Equal(2, MainUIManager.homeImagesShown);
         Host.Run(4.5f);
         Assert.True(home.imagess[2].activeSelf && home.imagess[3].activeSelf);
-        Assert.Equal(4, MainUIManager.asdf);
+        Assert.Equal(4, MainUIManager.homeImagesShown);
 
         GameObject shown = CurrentLevel();
         Tap(home.startGame);
