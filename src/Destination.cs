@@ -66,7 +66,7 @@ public class Destination : define
 			GameManager.hintStage = 1;
 			GameManager.restartHintDue = false;
 			//成功进入下一关时，口水余量变回最大值
-			MouthMove.v3 = new Vector3(0, -2.23f, 100);
+			MouthMove.savedPosition = new Vector3(0, -2.23f, 100);
             if (MainUIManager.LargeCheckpointRecord == "1")
             {
                 if (GameManager.control[0].transform.parent.name == "11")

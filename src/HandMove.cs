@@ -8,8 +8,8 @@ public class HandMove : define,IPointerDownHandler
     public Transform _move2;
     public Transform[] _move_pro;
     static Vector3[] _move_prov3 = new Vector3[20];
-    static int dsa;
-    static int MoveInt;
+    static int firstMove;
+    static int nextPoint;
 
     [Header("True双点移动,false多点移动")]
     public bool Moves = true;
@@ -20,10 +20,10 @@ public class HandMove : define,IPointerDownHandler
     // Use this for initialization
     void Start()
     {
-        GameObject box = Instantiate(Resources.Load("Prefabs/Hand/hand_" + _playerCache._playerData.HandDataNumber, typeof(GameObject))) as GameObject;
-        box.transform.SetParent(gameObject.transform.Find("Hand"), false);
-        box.SetActive(true);
-        box.transform.localScale = new Vector3(1, 1, 1);
+        GameObject hand = Instantiate(Resources.Load("Prefabs/Hand/hand_" + _playerCache._playerData.HandDataNumber, typeof(GameObject))) as GameObject;
+        hand.transform.SetParent(gameObject.transform.Find("Hand"), false);
+        hand.SetActive(true);
+        hand.transform.localScale = new Vector3(1, 1, 1);
         gameObject.transform.Find("Hand").GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0);
         GameManager.control[1] = this.gameObject;
         GameManager.secondsSinceRelease = 1;
@@ -31,8 +31,8 @@ public class HandMove : define,IPointerDownHandler
         {
             _move_prov3[i] = _move_pro[i].position;
         }
-        dsa = 1;
-        MoveInt = 1;
+        firstMove = 1;
+        nextPoint = 1;
         if (Moves)
         {
             Move1();
@@ -49,8 +49,8 @@ public class HandMove : define,IPointerDownHandler
 
     private void Move1()
     {
-        Vector2 targe = new Vector2(_move1.transform.position.x, _move1.transform.position.y);
-        GetComponent<Rigidbody2D>().DOMove(targe, MoveSpeed1, false);
+        Vector2 target = new Vector2(_move1.transform.position.x, _move1.transform.position.y);
+        GetComponent<Rigidbody2D>().DOMove(target, MoveSpeed1, false);
         try
         {
             if (GameManager.layDown.enabled)
@@ -71,8 +71,8 @@ public class HandMove : define,IPointerDownHandler
     }
     private void Move2()
     {
-        Vector2 targe = new Vector2(_move2.transform.position.x, _move2.transform.position.y);
-        GetComponent<Rigidbody2D>().DOMove(targe, MoveSpeed1, false);
+        Vector2 target = new Vector2(_move2.transform.position.x, _move2.transform.position.y);
+        GetComponent<Rigidbody2D>().DOMove(target, MoveSpeed1, false);
         try
         {
             if (GameManager.layDown.enabled)
@@ -93,28 +93,28 @@ public class HandMove : define,IPointerDownHandler
     }
     private void Move3()
     {
-        if (dsa == 1)
+        if (firstMove == 1)
         {
-            dsa++;
-            Vector2 targeT = new Vector2(_move_pro[MoveInt - 1].transform.position.x, _move_pro[MoveInt - 1].transform.position.y);
+            firstMove++;
+            Vector2 target = new Vector2(_move_pro[nextPoint - 1].transform.position.x, _move_pro[nextPoint - 1].transform.position.y);
             Move3();
-            GetComponent<Rigidbody2D>().DOMove(targeT, MoveSpeed2, false).SetEase(Ease.Linear);
+            GetComponent<Rigidbody2D>().DOMove(target, MoveSpeed2, false).SetEase(Ease.Linear);
             return;
         }
         else
         {
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-        if (_move_pro.Length == MoveInt - 1)
+        if (_move_pro.Length == nextPoint - 1)
         {
-                    MoveInt = 1;
+                    nextPoint = 1;
         }
-                Vector2 targeT = new Vector2(_move_pro[MoveInt - 1].transform.position.x, _move_pro[MoveInt - 1].transform.position.y);
-                GetComponent<Rigidbody2D>().DOMove(targeT, MoveSpeed2, false).SetEase(Ease.Linear);//*移动
+                Vector2 target = new Vector2(_move_pro[nextPoint - 1].transform.position.x, _move_pro[nextPoint - 1].transform.position.y);
+                GetComponent<Rigidbody2D>().DOMove(target, MoveSpeed2, false).SetEase(Ease.Linear);//*移动
                 Move3();
             }, MoveSpeed2));
         }
-        MoveInt++;
+        nextPoint++;
     }
     private void move4()
     {

@@ -9,10 +9,10 @@ public class HandWay : define,IPointerDownHandler
     // Use this for initialization
     void Start()
     {
-        GameObject box = Instantiate(Resources.Load("Prefabs/Hand/hand_" + _playerCache._playerData.HandDataNumber, typeof(GameObject))) as GameObject;
-        box.transform.SetParent(gameObject.transform.Find("Hand"), false);
-        box.SetActive(true);
-        box.transform.localScale = new Vector3(1, 1, 1);
+        GameObject hand = Instantiate(Resources.Load("Prefabs/Hand/hand_" + _playerCache._playerData.HandDataNumber, typeof(GameObject))) as GameObject;
+        hand.transform.SetParent(gameObject.transform.Find("Hand"), false);
+        hand.SetActive(true);
+        hand.transform.localScale = new Vector3(1, 1, 1);
         gameObject.transform.Find("Hand").GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0);
         GameManager.control[1] = this.gameObject;
 
@@ -20,8 +20,8 @@ public class HandWay : define,IPointerDownHandler
         {
             if (GameManager.hintStage == 1)
             {
-                Vector2 targe = new Vector2(_move1.transform.position.x, _move1.transform.position.y);
-                GetComponent<Rigidbody2D>().DOMove(targe, 4f, false);
+                Vector2 target = new Vector2(_move1.transform.position.x, _move1.transform.position.y);
+                GetComponent<Rigidbody2D>().DOMove(target, 4f, false);
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
                     GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezePosition;
@@ -30,8 +30,8 @@ public class HandWay : define,IPointerDownHandler
             }
             else if (GameManager.hintStage == 2)
             {
-                Vector2 targe = new Vector2(_move2.transform.position.x, _move2.transform.position.y);
-                GetComponent<Rigidbody2D>().DOMove(targe, 4f, false);
+                Vector2 target = new Vector2(_move2.transform.position.x, _move2.transform.position.y);
+                GetComponent<Rigidbody2D>().DOMove(target, 4f, false);
                 GameManager.images1[1].SetActive(false);
                 GameManager.control[1].GetComponent<BoxCollider2D>().enabled = true;
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>

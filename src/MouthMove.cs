@@ -31,9 +31,9 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
 
     private Vector3 m_TargetScreenVec;
 
-    public static Vector3 v3 = new Vector3(0f, 2.23f, 0f);
+    public static Vector3 savedPosition = new Vector3(0f, 2.23f, 0f);
 
-    public static bool Boo = false;
+    public static bool dragging = false;
 
     public static int boolLay;
 
@@ -51,9 +51,9 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         person.SetActive(true);
         person.transform.localScale = new Vector3(1f, 1f, 1f);
         MouthMove.boolLay = 0;
-        if (MouthMove.v3.x != 0f)
+        if (MouthMove.savedPosition.x != 0f)
         {
-            base.transform.position = MouthMove.v3;
+            base.transform.position = MouthMove.savedPosition;
         }
         else
         {
@@ -119,32 +119,32 @@ public class MouthMove : define, IPointerDownHandler, IPointerUpHandler
         {
             if (GameManager.layDown.enabled)
             {
-                MouthMove.Boo = true;
+                MouthMove.dragging = true;
             }
             else
             {
-                MouthMove.Boo = false;
+                MouthMove.dragging = false;
             }
         }
         catch (Exception)
         {
-            MouthMove.Boo = false;
+            MouthMove.dragging = false;
         }
-        while (Input.GetMouseButton(0) && MouthMove.Boo && GameManager.layDown.enabled)
+        while (Input.GetMouseButton(0) && MouthMove.dragging && GameManager.layDown.enabled)
         {
             if (MouthMove.boolLay == 1)
             {
                 this.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_TargetScreenVec.z)) + this.m_Offset;
-                MouthMove.v3 = new Vector3(this.transform.position.x, -2.23f, this.transform.position.z);
+                MouthMove.savedPosition = new Vector3(this.transform.position.x, -2.23f, this.transform.position.z);
                 this.transform.position = new Vector3(this.transform.position.x, -2.23f, this.transform.position.z);
                 if (this.transform.position.x < -2.5f)
                 {
-                    MouthMove.v3 = new Vector3(-2.5f, this.transform.position.y, this.transform.position.z);
+                    MouthMove.savedPosition = new Vector3(-2.5f, this.transform.position.y, this.transform.position.z);
                     this.transform.position = new Vector3(-2.5f, this.transform.position.y, this.transform.position.z);
                 }
                 if (this.transform.position.x > 2.5f)
                 {
-                    MouthMove.v3 = new Vector3(2.5f, this.transform.position.y, this.transform.position.z);
+                    MouthMove.savedPosition = new Vector3(2.5f, this.transform.position.y, this.transform.position.z);
                     this.transform.position = new Vector3(2.5f, this.transform.position.y, this.transform.position.z);
                 }
             }

@@ -78,46 +78,46 @@ public class ObjectWinAndHideDisplay : MonoBehaviour
 
     public bool HideTheTime()
     {
-        bool boo=true;
+        bool visible=true;
 
         if (this.transform.GetComponent<Image>().color.a < 0.05f) {
-            boo = false;
+            visible = false;
         }
         else
         {
-            boo = true;
+            visible = true;
         }
             
 
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
 
             this.transform.GetComponent<Image>().color -= new Color(0, 0, 0, 0.1f);
-            if (boo) {
+            if (visible) {
                 HideTheTime();
             }
                
 
             }, HideThe_speed));
-        return boo;
+        return visible;
     }
 
 
     public bool HideTheTime1()
     {
-        bool boo = false;
+        bool opaque = false;
 
         if (this.transform.GetComponent<Image>().color.a > 0.95f)
-            boo = true;
+            opaque = true;
         else
-            boo = false;
+            opaque = false;
 
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate () {
 
             this.transform.GetComponent<Image>().color += new Color(0, 0, 0, 0.05f);
-            if (!boo)
+            if (!opaque)
                 HideTheTime1();
 
         }, HideThe_speed));
-        return boo;
+        return opaque;
     }
 }

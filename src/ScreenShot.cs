@@ -38,7 +38,7 @@ public class ScreenShot : UIAlertLayer
                 _maskLayer.ShowOnlyAlert(kAlertTypes.ChooseLevels);
             }
             else {
-                MouthMove.v3 = new Vector3(0, -2.23f, 100);
+                MouthMove.savedPosition = new Vector3(0, -2.23f, 100);
                 Hashtable ht = new Hashtable();
                 ht.Add("type", (int)kManagements.Level);
                 PostNotification(kNotificationKeys.TheInterfaceConversion, ht);

@@ -1,10 +1,10 @@
 /*
  * Start hides every object in GameManager.images and images1. When hintStage is 1 and the current
- * minor level is not unlocked (lock is not "2"), it shows images[0]. The first time an object
- * named "Mouth" enters, several things happen. Its parent moves to pos and MouthMove.v3 records
- * that spot. MouthMove.boolLay is incremented. The 3D BoxCollider on control[0] is disabled and
- * the BoxCollider2D on control[1] is enabled. images[0] is hidden, and images[1] is shown if the
- * level is still locked.
+ * minor level is not unlocked (lock is not "2"), it shows images[0]. The first time an object named
+ * "Mouth" enters, several things happen. Its parent moves to pos and MouthMove.savedPosition
+ * records that spot. MouthMove.boolLay is incremented. The 3D BoxCollider on control[0] is disabled
+ * and the BoxCollider2D on control[1] is enabled. images[0] is hidden, and images[1] is shown if
+ * the level is still locked.
  */
 using UnityEngine;
 
@@ -65,7 +65,7 @@ public class rhythmControl1 : define
             collision.gameObject.transform.parent.position = pos.transform.position;
 
 
-            MouthMove.v3 = pos.transform.position;
+            MouthMove.savedPosition = pos.transform.position;
 
             GameManager.control[0].GetComponent<BoxCollider>().enabled = false;
             GameManager.control[1].GetComponent<BoxCollider2D>().enabled = true;

@@ -1,10 +1,10 @@
 /*
  * Start hides every object in GameManager.images and images1. When hintStage is 1 and the current
  * minor level does not have lock "2", it shows images1[0]. The first time an object named "Mouth"
- * enters, several things happen. Its parent is placed at pos and MouthMove.v3 is set to that
- * position. MouthMove.boolLay is incremented. The BoxCollider on control[0] is turned off and the
- * BoxCollider2D on control[1] is turned on. images1[0] is hidden, and images1[1] appears under the
- * same hintStage and lock conditions as in Start.
+ * enters, several things happen. Its parent is placed at pos and MouthMove.savedPosition is set to
+ * that position. MouthMove.boolLay is incremented. The BoxCollider on control[0] is turned off and
+ * the BoxCollider2D on control[1] is turned on. images1[0] is hidden, and images1[1] appears under
+ * the same hintStage and lock conditions as in Start.
  */
 using UnityEngine;
 
@@ -65,7 +65,7 @@ public class rhythmControl2 : define
             collision.gameObject.transform.parent.position = pos.transform.position;
 
 
-            MouthMove.v3 = pos.transform.position;
+            MouthMove.savedPosition = pos.transform.position;
 
             GameManager.control[0].GetComponent<BoxCollider>().enabled = false;
             GameManager.control[1].GetComponent<BoxCollider2D>().enabled = true;

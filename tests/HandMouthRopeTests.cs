@@ -99,7 +99,7 @@ public class HandMouthRopeTests : Gameplay
         Input.mousePosition = camera.WorldToScreenPoint(new Vector3(4, 3, 100));
         Host.Step();
         Assert.Equal(new Vector3(2.5f, -2.23f, 100), mouth.transform.position);
-        Assert.Equal(mouth.transform.position, MouthMove.v3);
+        Assert.Equal(mouth.transform.position, MouthMove.savedPosition);
         Input.mousePosition = camera.WorldToScreenPoint(new Vector3(-1, 0, 100));
         Host.Step();
         Assert.Equal(-1, mouth.transform.position.x, 3);
