@@ -13,18 +13,18 @@ public class BulletWay : MonoBehaviour {
     public static int _BulletData;
     public GameObject[] _BulletObjS;
     static int _rand;
-    static int lll;
-    static int llll;
+    static int oddDelay;
+    static int evenDelay;
     // Use this for initialization
     void Start () {
        
         _BulletData = 0;
-        lll = 0;
-        llll = 0;
-        int aa = 0;
+        oddDelay = 0;
+        evenDelay = 0;
+        int targetIndex = 0;
         // Pass j=0 handles even slots 8, 10, 12 and 14, and pass j=1 handles odd slots 9 to 15,
-        // each from its own spawn point; aa runs 0..7 across both passes, so the targets are
-        // _BulletObjS[1], [3] … [15], and the delays in each pass are 0, 1.1, 2.2 and 3.3 s.
+        // each from its own spawn point; targetIndex runs 0..7 across both passes, so the targets
+        // are _BulletObjS[1], [3] … [15], and the delays in each pass are 0, 1.1, 2.2 and 3.3 s.
         for (int j = 0; j < 2; j++)
         {
             int i = rand1();
@@ -33,17 +33,17 @@ public class BulletWay : MonoBehaviour {
                 if (a % 2 == 0 && j == 0)
                 {
                     _Bullet[a].transform.position = _BulletObjS[i].transform.position;
-                    _Bullet[a].GetComponent<Bullet>().way(_BulletObjS[aa*2+1], llll);
-                    llll++;
-                    aa++;
+                    _Bullet[a].GetComponent<Bullet>().way(_BulletObjS[targetIndex*2+1], evenDelay);
+                    evenDelay++;
+                    targetIndex++;
 
                 }
                 else if (a % 2 != 0 && j == 1)
                 {
                     _Bullet[a].transform.position = _BulletObjS[i].transform.position;
-                    _Bullet[a].GetComponent<Bullet>().way(_BulletObjS[aa * 2 + 1], lll);
-                    lll++;
-                    aa++;
+                    _Bullet[a].GetComponent<Bullet>().way(_BulletObjS[targetIndex * 2 + 1], oddDelay);
+                    oddDelay++;
+                    targetIndex++;
                 }
             }
         }

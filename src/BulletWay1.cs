@@ -13,14 +13,14 @@ public class BulletWay1 : MonoBehaviour {
     public static int _BulletData;
     static int _rand;
     static int _X;
-    static int lll;
-    static int llll;
+    static int oddDelay;
+    static int evenDelay;
     // Use this for initialization
     void Start () {
         _BulletData = 1;
         _X = 0;
-        lll = 0;
-        llll = 0;
+        oddDelay = 0;
+        evenDelay = 0;
 	}
 	
 	// Update is called once per frame
@@ -31,27 +31,27 @@ public class BulletWay1 : MonoBehaviour {
     {
         if (collision.gameObject.tag == "X" && _BulletData == 0)
         {
-            // lll and llll are delay indices for way; wrapping them at 4 keeps each pass's delays
-            // between 0 and 3.3 seconds (index × 1.1).
-            if (llll >= 4)
+            // oddDelay and evenDelay are delay indices for way; wrapping them at 4 keeps each
+            // pass's delays between 0 and 3.3 seconds (index × 1.1).
+            if (evenDelay >= 4)
             {
-                llll = 0;
+                evenDelay = 0;
             }
-            if (lll >= 4)
+            if (oddDelay >= 4)
             {
-                lll = 0;
+                oddDelay = 0;
             }
             _X++;
 
              
-            // After 1.5 s, every child of the hit object's grandparent gets way(null, lll), so
-            // each one must carry a Bullet; lll is a static field read when the delayed code runs,
-            // so it already includes the increments from the wave launched below.
+            // After 1.5 s, every child of the hit object's grandparent gets way(null, oddDelay), so
+            // each one must carry a Bullet; oddDelay is a static field read when the delayed code
+            // runs, so it already includes the increments from the wave launched below.
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
             {
                 for (int i = 0; i < collision.gameObject.transform.parent.parent.childCount; i++)
                 {
-                    collision.gameObject.transform.parent.parent.GetChild(i).GetComponent<Bullet>().way(null, lll);
+                    collision.gameObject.transform.parent.parent.GetChild(i).GetComponent<Bullet>().way(null, oddDelay);
                 }
                 
 
@@ -65,7 +65,7 @@ public class BulletWay1 : MonoBehaviour {
             {
                 _X = 0;
                 _BulletData++;
-                int aa = 0;
+                int targetIndex = 0;
                 Bullet.data = false;
                 for (int j = 0; j < 2; j++)
                 {
@@ -77,16 +77,16 @@ public class BulletWay1 : MonoBehaviour {
                         if (a % 2 == 0 && j == 0)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa * 2+1], llll);
-                            llll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex * 2+1], evenDelay);
+                            evenDelay++;
+                            targetIndex++;
                         }
                         else if (a % 2 != 0 && j == 1)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa * 2 + 1], lll);
-                            lll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex * 2 + 1], oddDelay);
+                            oddDelay++;
+                            targetIndex++;
                         }
                     }
                     // Runs once per pass, so the wave re-arms BulletWay2 twice; with the increment

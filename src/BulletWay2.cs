@@ -14,14 +14,14 @@ public class BulletWay2 : MonoBehaviour {
     public static int _BulletData;
     static int _rand;
     static int _X;
-    static int lll;
-    static int llll;
+    static int oddDelay;
+    static int evenDelay;
     // Use this for initialization
     void Start () {
         _BulletData = 0;
         _X = 0;
-        lll = 0;
-        llll = 0;
+        oddDelay = 0;
+        evenDelay = 0;
     }
 	
 	// Update is called once per frame
@@ -33,24 +33,24 @@ public class BulletWay2 : MonoBehaviour {
         if (collision.gameObject.tag == "X" && _BulletData == 0)
         {
             // Wrapping at 4 keeps the per-pass delays from way within 0 to 3.3 seconds.
-            if (llll >= 4)
+            if (evenDelay >= 4)
             {
-                llll = 0;
+                evenDelay = 0;
             }
-            if (lll >= 4)
+            if (oddDelay >= 4)
             {
-                lll = 0;
+                oddDelay = 0;
             }
             _X++;
             collision.gameObject.transform.parent.GetChild(1).GetComponent<Image>().color = new Color(1, 1, 1, 1);
-            // The release runs 1.5 s later on every child of the hit object's grandparent; lll is
-            // read at that moment, so it reflects the counters already advanced by the relaunch
+            // The release runs 1.5 s later on every child of the hit object's grandparent; oddDelay
+            // is read at that moment, so it reflects the counters already advanced by the relaunch
             // below.
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
             {
                 for (int i = 0; i < collision.gameObject.transform.parent.parent.childCount; i++)
                 {
-                    collision.gameObject.transform.parent.parent.GetChild(i).GetComponent<Bullet>().way(null, lll);
+                    collision.gameObject.transform.parent.parent.GetChild(i).GetComponent<Bullet>().way(null, oddDelay);
                 }
 
 
@@ -66,31 +66,31 @@ public class BulletWay2 : MonoBehaviour {
             {
                 _X = 0;
                 _BulletData++;
-                int aa = 0;
+                int targetIndex = 0;
                   Bullet.data = false;
                 for (int j = 0; j < 2; j++)
                 {
                     
                     // Range(1, 4) on ints yields 1..3, so objs must hold at least four entries.
                     int i = rand();
-                    // Pass j=0 moves the even slots and j=1 the odd slots; aa runs 0..7, so the
-                    // targets are _BulletObjS[0], [2] … [14], with delays taken from llll in the
-                    // first pass and lll in the second.
+                    // Pass j=0 moves the even slots and j=1 the odd slots; targetIndex runs 0..7,
+                    // so the targets are _BulletObjS[0], [2] … [14], with delays taken from
+                    // evenDelay in the first pass and oddDelay in the second.
                     for (int a = 0; a < 8; a++)
                     {
                         if (a % 2 == 0 && j == 0)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>().objs[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa*2], llll);
-                            llll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex*2], evenDelay);
+                            evenDelay++;
+                            targetIndex++;
                         }
                         else if(a%2 !=0 && j == 1)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>().objs[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa*2], lll);
-                            lll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex*2], oddDelay);
+                            oddDelay++;
+                            targetIndex++;
                         }
                         // On the last slot of each pass, Bullet.data, which was cleared for the
                         // relaunch, is set back to true 0.1 s later.
@@ -114,7 +114,7 @@ public class BulletWay2 : MonoBehaviour {
                 _X = 0;
                 // Raising _BulletData to 1 shuts this trigger until BulletWay1 sets it back to 0.
                 _BulletData++;
-                int aa = 0;
+                int targetIndex = 0;
                 Bullet.data = false;
                 for (int j = 0; j < 2; j++)
                 {
@@ -126,16 +126,16 @@ public class BulletWay2 : MonoBehaviour {
                         if (a % 2 == 0 && j == 0)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa * 2], llll);
-                            llll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex * 2], evenDelay);
+                            evenDelay++;
+                            targetIndex++;
                         }
                         else if (a % 2 != 0 && j == 1)
                         {
                             this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].transform.position = this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[i].transform.position;
-                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[aa * 2], lll);
-                            lll++;
-                            aa++;
+                            this.gameObject.transform.parent.GetComponent<BulletWay>()._Bullet[a].GetComponent<Bullet>().way(this.gameObject.transform.parent.GetComponent<BulletWay>()._BulletObjS[targetIndex * 2], oddDelay);
+                            oddDelay++;
+                            targetIndex++;
                         }
                         if (a == 7)
                         {
