@@ -11,12 +11,12 @@ public class BubbleGroup : MonoBehaviour {
 	}
     void way()
     {
-        GameObject SDa = Instantiate(Obj);
-        SDa.SetActive(true);
-        SDa.transform.SetParent(gameObject.transform, false);
-        SDa.transform.position = new Vector3(Random.Range(-20, 20) / 10f, Random.Range(-10, 30) / 10f, SDa.transform.position.z);
-        float qwe = Random.Range(150, 300) / 1000f;
-        way(SDa, qwe);
+        GameObject bubble = Instantiate(Obj);
+        bubble.SetActive(true);
+        bubble.transform.SetParent(gameObject.transform, false);
+        bubble.transform.position = new Vector3(Random.Range(-20, 20) / 10f, Random.Range(-10, 30) / 10f, bubble.transform.position.z);
+        float maxScale = Random.Range(150, 300) / 1000f;
+        way(bubble, maxScale);
     }
     void way(GameObject bubble, float data)
     {

@@ -21,14 +21,14 @@ public class Bullet : MonoBehaviour {
         {
             transform.Translate(Vector3.up * Speed * Time.deltaTime);
             var _pos = transform.position;
-            var root = Vector2.Angle(target.transform.position - _pos, Vector3.up);
+            var angle = Vector2.Angle(target.transform.position - _pos, Vector3.up);
 
             // Vector2.Angle returns an unsigned angle from 0 to 180, so the sign is flipped for a
             // target on the right so that the z rotation turns clockwise.
             if (target.transform.position.x > _pos.x) {
-                root = -root;
+                angle = -angle;
             }
-            transform.eulerAngles = new Vector3(0, 0, root);
+            transform.eulerAngles = new Vector3(0, 0, angle);
         }
 
 	}

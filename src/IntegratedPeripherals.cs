@@ -126,22 +126,22 @@ public class IntegratedPeripherals : UIAlertLayer{
 			}
 		}
 	}
-	public void way(GameObject sd)
+	public void way(GameObject skin)
 	{
-		if (int.Parse(sd.transform.Find("price").GetComponent<Text>().text) <= _playerCache._playerData.Checkgold){
+		if (int.Parse(skin.transform.Find("price").GetComponent<Text>().text) <= _playerCache._playerData.Checkgold){
             Hashtable param1 = new Hashtable();
-            param1.Add("Textname", sd.transform.Find("name").GetComponent<Text>().text);
-            param1.Add("Textprice", sd.transform.Find("price").GetComponent<Text>().text);
-            param1.Add("TextImage", sd.transform.Find("Text").GetComponent<Text>().text);
+            param1.Add("Textname", skin.transform.Find("name").GetComponent<Text>().text);
+            param1.Add("Textprice", skin.transform.Find("price").GetComponent<Text>().text);
+            param1.Add("TextImage", skin.transform.Find("Text").GetComponent<Text>().text);
             param1.Add("bool", true);
             _maskLayer.ShowOnlyAlert(kAlertTypes.Buy, param1);
         }
         else
         {
 			Hashtable param = new Hashtable();
-			param.Add("Textname", sd.transform.Find("name").GetComponent<Text>().text);
-			param.Add("Textprice", sd.transform.Find("price").GetComponent<Text>().text);
-			param.Add("TextImage", sd.transform.Find("Text").GetComponent<Text>().text);
+			param.Add("Textname", skin.transform.Find("name").GetComponent<Text>().text);
+			param.Add("Textprice", skin.transform.Find("price").GetComponent<Text>().text);
+			param.Add("TextImage", skin.transform.Find("Text").GetComponent<Text>().text);
 			param.Add("bool", false);
 			_maskLayer.ShowOnlyAlert(kAlertTypes.Buy, param);
 		}

@@ -8,7 +8,7 @@ public class MapEvent : define {
     }
 	void Update () {
 	}
-    public void HurdlesEvent(string level, string mainland)
+    public void HurdlesEvent(string level, string chapter)
     {
         db.OpenDB("test3.db");
         GameManager.AL_list = db.SingleSelectWhere("SELECT * FROM minorlevel ");
@@ -57,26 +57,26 @@ public class MapEvent : define {
     public void HurdlesEvent(string id, int data)
     {
         
-        string[] sr = (string[])GameManager.AL_Data[data];
+        string[] entry = (string[])GameManager.AL_Data[data];
         
-        if (sr[4] != "2")
+        if (entry[4] != "2")
         {
             db.OpenDB("test3.db");
             db.update("UPDATE illustratedHandbook SET state=2 WHERE id=" + id);
             GameManager.AL_Data = db.SingleSelectWhere("SELECT * FROM illustratedHandbook ");
             db.CloseDB();
-            _playerCache._playerData.Checkgold += int.Parse(sr[5]);
+            _playerCache._playerData.Checkgold += int.Parse(entry[5]);
             _playerCore.saveProfile();
             if (isChineseVersion)
             {
                 Hashtable DataTable = new Hashtable();
-                DataTable.Add("textS", sr[3]);
+                DataTable.Add("textS", entry[3]);
                 _maskLayer.ShowOnlyAlert(kAlertTypes.Rebounding, DataTable);
             }
             else
             {
                 Hashtable DataTable = new Hashtable();
-                DataTable.Add("textS", sr[6]);
+                DataTable.Add("textS", entry[6]);
                 _maskLayer.ShowOnlyAlert(kAlertTypes.Rebounding, DataTable);
             }
         }

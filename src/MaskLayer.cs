@@ -271,10 +271,10 @@ public class MaskLayer : define
     /// <summary>
     /// 遮罩层显隐控制
     /// </summary>
-    /// <param name="ss"></param>
-    public void SetMaskActive(bool ss)
+    /// <param name="active"></param>
+    public void SetMaskActive(bool active)
     {
-        if (ss)
+        if (active)
         {
             if (Windows.Count != 0)
             {

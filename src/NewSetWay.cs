@@ -19,18 +19,18 @@ public class NewSetWay : UIAlertLayer {
     // false ======>左边
     // true ======>右边
     /// </summary>
-    bool boodata = true;
+    bool panelAtRight = true;
 
     public void temporary()
     {
-        if (!boodata)
+        if (!panelAtRight)
         {
             Flexible.transform.DOMove(Pos[1].transform.position, 1F);
             Flexible1.transform.DORotate(new Vector3(0, 0, -360), 1, 
                                            RotateMode
                                          .LocalAxisAdd);
             int_s = 0;
-            boodata = true;
+            panelAtRight = true;
         }
     }
     // Use this for initialization
@@ -39,17 +39,17 @@ public class NewSetWay : UIAlertLayer {
             if (int_s > 0)
         {
             Flexible.transform.position = Pos[0].transform.position;
-            boodata = false;
+            panelAtRight = false;
         }
         else
         {
             Flexible.transform.position = Pos[1].transform.position;
-            boodata = true;
+            panelAtRight = true;
         }
         FlexibleButton.onClick.AddListener(delegate ()
         {
             FlexibleButton.enabled = false;            
-            if (boodata)
+            if (panelAtRight)
             {
                 if (MainUIManager.MinorCheckpointRecord1 == "3")
                 {
@@ -58,7 +58,7 @@ public class NewSetWay : UIAlertLayer {
                                                    RotateMode
                                                  .LocalAxisAdd);
                     int_s = 0;
-                    boodata = true;
+                    panelAtRight = true;
                 }
                 else
                 {
@@ -68,7 +68,7 @@ public class NewSetWay : UIAlertLayer {
                                                  RotateMode
                                                .LocalAxisAdd);
 
-                    boodata = false;
+                    panelAtRight = false;
                 }
                 
             }
@@ -79,7 +79,7 @@ public class NewSetWay : UIAlertLayer {
                                                RotateMode
                                              .LocalAxisAdd);
                 int_s = 0;
-                boodata = true;
+                panelAtRight = true;
             }
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() => {
                 FlexibleButton.enabled = true;

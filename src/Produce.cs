@@ -41,24 +41,24 @@ public class Produce : define
 
     }
 
-    void way(int Kint, float sp)
+    void way(int count, float interval)
     {
 
-        // Spawn number a is delayed by sp*a seconds, so with 40 spawns at 0.2 the last one appears
-        // at 7.8 seconds.
-        for (int a = 0; a < Kint; a++)
+        // Spawn number a is delayed by interval*a seconds, so with 40 spawns at 0.2 the last one
+        // appears at 7.8 seconds.
+        for (int a = 0; a < count; a++)
         {
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                // Random.Range with integers excludes the upper bound, so b is 0, 1 or 2. Both obj
-                // and objs need at least three entries.
-                int b = Random.Range(0, 3);
+                // Random.Range with integers excludes the upper bound, so kind is 0, 1 or 2. Both
+                // obj and objs need at least three entries.
+                int kind = Random.Range(0, 3);
 
-                GameObject ab = Instantiate(obj[b]);
-                ab.transform.SetParent(objs[b].transform, false);
-                ab.transform.position = obj[b].transform.position;
-                ab.SetActive(true);
-            }, sp * a));
+                GameObject reward = Instantiate(obj[kind]);
+                reward.transform.SetParent(objs[kind].transform, false);
+                reward.transform.position = obj[kind].transform.position;
+                reward.SetActive(true);
+            }, interval * a));
         }
     }
 

@@ -35,7 +35,7 @@ public class TheirAlliesWay : MonoBehaviour
     string[] channelName = { "AppIOS", "GooglePlay", "TapTap", "Apus", "Mrice" };
 
     //友盟ID
-    string[] YmengID = { "YOUR_UMENG_APP_KEY_IOS", "YOUR_UMENG_APP_KEY_ANDROID" };
+    string[] UmengID = { "YOUR_UMENG_APP_KEY_IOS", "YOUR_UMENG_APP_KEY_ANDROID" };
 
     //TalkDataID
     string[] TalkDataID = { "YOUR_TALKINGDATA_APP_ID_1", "YOUR_TALKINGDATA_APP_ID_2" };
@@ -44,8 +44,8 @@ public class TheirAlliesWay : MonoBehaviour
     void Awake()
     {
         // AppIOS (value 0) uses the first key and every other channel uses the second. For
-        // example, TapTap (2) sends YmengID[1] with channelName[2], "TapTap".
-        Umeng.Analytics.StartWithAppKeyAndChannelId(channel == 0 ? YmengID[0] : YmengID[1], channelName[(int)channel]);
+        // example, TapTap (2) sends UmengID[1] with channelName[2], "TapTap".
+        Umeng.Analytics.StartWithAppKeyAndChannelId(channel == 0 ? UmengID[0] : UmengID[1], channelName[(int)channel]);
     }
 
     // Use this for initialization

@@ -20,31 +20,31 @@ public class createBubble : MonoBehaviour
     /// Static, so every createBubble instance writes into the same two slots, and whichever spawner
     /// ran last decides Bubble.target.
     /// </summary>
-    private static GameObject[] data1 = new GameObject[2];
+    private static GameObject[] newest = new GameObject[2];
     //气泡生成
     public void createWay()
     {
         // Each round waits createe_speed, clones every template at its own world position, then
         // calls createWay again, so spawning repeats indefinitely. At least one template must lack
-        // the "X" tag, or data1[1] is still null on the first round.
+        // the "X" tag, or newest[1] is still null on the first round.
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
         {
-            foreach (GameObject aa in data)
+            foreach (GameObject template in data)
             {
-                GameObject a1 = Instantiate(aa);
-                a1.transform.position = aa.transform.position;
-                a1.transform.SetParent(pos.transform, true);
-                a1.SetActive(true);
-                if (a1.tag == "X")
+                GameObject bubble = Instantiate(template);
+                bubble.transform.position = template.transform.position;
+                bubble.transform.SetParent(pos.transform, true);
+                bubble.SetActive(true);
+                if (bubble.tag == "X")
                 {
-                    data1[0] = a1;
+                    newest[0] = bubble;
                 }
                 else
                 {
-                    data1[1] = a1;
+                    newest[1] = bubble;
                 }
             }
-            Bubble.target = data1[1].transform.GetChild(0);
+            Bubble.target = newest[1].transform.GetChild(0);
             createWay();
         }, createe_speed));
     }

@@ -11,7 +11,7 @@ public class crowbar : define
     /// <summary>
     /// Set by the stay handler, cleared by the exit handler, and read on each physics step.
     /// </summary>
-    bool MoveBool11;
+    bool payingOut;
     /// <summary>
     /// Both counters limit their handler to one action per pass and are reset together by the
     /// delayed callback.
@@ -30,7 +30,7 @@ public class crowbar : define
     }
     private void FixedUpdate()
     {
-        if (MoveBool11)
+        if (payingOut)
         {
             // Grows by 0.005 per physics step; at 50 steps per second that is 0.25 per second.
             transform.GetComponent<SpringJoint2D>().distance += 0.005f;
@@ -41,7 +41,7 @@ public class crowbar : define
         if (collision.gameObject.tag == "Level"&&collision.gameObject.name== "chain 6" &&stayCount==0)
         {
             stayCount++;
-            MoveBool11 = true;
+            payingOut = true;
             for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
             {
                 // Every child of the chain's parent must carry a Rigidbody2D, or GetComponent
@@ -60,7 +60,7 @@ public class crowbar : define
         if (collision.gameObject.tag == "Level" && collision.gameObject.name == "chain 6"  && exitCount == 0)
         {
             exitCount++;
-            MoveBool11 = false;
+            payingOut = false;
             transform.GetComponent<SpringJoint2D>().distance = 0;
             for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
             {

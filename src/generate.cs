@@ -17,9 +17,9 @@ public class generate : MonoBehaviour
     }
     //路破坏
     void Way() {
-        GameObject li = Instantiate(obj[Random.Range(0, 4)]);
-        li.transform.SetParent(pos.transform, false);
-        li.SetActive(true);
+        GameObject piece = Instantiate(obj[Random.Range(0, 4)]);
+        piece.transform.SetParent(pos.transform, false);
+        piece.SetActive(true);
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
         {
             Way();

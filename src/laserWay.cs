@@ -1,7 +1,7 @@
 /*
  * Flashes the Obj beams one at a time in a fixed rotation; way1 signals the interface after a
- * delay. Each way call waits 0.5 and shows only Obj[ll]. It hides them all 0.5 later and restarts
- * 1 after the show, so one step takes 1.5.
+ * delay. Each way call waits 0.5 and shows only Obj[nextBeam]. It hides them all 0.5 later and
+ * restarts 1 after the show, so one step takes 1.5.
  */
 using System.Collections;
 using UnityEngine;
@@ -13,7 +13,7 @@ public class laserWay : define
     /// Index of the next beam to show. It wraps at 4, not at Obj.Length, so with fewer than four
     /// beams some steps show none, and beams past index 3 never light.
     /// </summary>
-    int ll;
+    int nextBeam;
     // Start is called before the first frame update
     void Start()
     {
@@ -31,7 +31,7 @@ public class laserWay : define
         {
             for (int i = 0; i < Obj.Length; i++)
             {
-                if (ll == i)
+                if (nextBeam == i)
                 {
                     Obj[i].SetActive(true);
                 }
@@ -40,10 +40,10 @@ public class laserWay : define
                     Obj[i].SetActive(false);
                 }
             }
-            ll++;
-            if (ll >= 4)
+            nextBeam++;
+            if (nextBeam >= 4)
             {
-                ll = 0;
+                nextBeam = 0;
             }
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate
             {

@@ -16,9 +16,9 @@ public class lineation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3[] xy = new Vector3[2];
-        xy[0] = v3[0].position;
-        xy[1] = v3[1].position;
-        GetComponent<LineRenderer>().SetPositions(xy);
+        Vector3[] positions = new Vector3[2];
+        positions[0] = v3[0].position;
+        positions[1] = v3[1].position;
+        GetComponent<LineRenderer>().SetPositions(positions);
     }
 }

@@ -14,11 +14,11 @@ public class magnetic : define
     /// Static, so every magnetic shares it: a hit on any one stops all of them turning, and any
     /// instance's Start sets it back to 1.
     /// </summary>
-    public static int _a;
+    public static int turning;
     // Start is called before the first frame update
     void Start()
     {
-        _a = 1;
+        turning = 1;
         Way();
     }
 
@@ -28,14 +28,14 @@ public class magnetic : define
 
     }
     /// <summary>
-    /// Rotates -90 degrees about local z over 0.5 and reschedules only while _a is 1. Once _a
-    /// changes, the pending call just returns and the loop ends.
+    /// Rotates -90 degrees about local z over 0.5 and reschedules only while turning is 1. Once
+    /// turning changes, the pending call just returns and the loop ends.
     /// </summary>
     public void Way()
     {
         StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()
         {
-            if (_a==1)
+            if (turning==1)
             {
                 transform.DORotate(new Vector3(0f, 0f, -90f), 0.5f, RotateMode.LocalAxisAdd);
                 Way();
@@ -46,8 +46,8 @@ public class magnetic : define
     {
         if (collision.gameObject.tag == "Level")
         {
-            // Each hit adds one, so any hit leaves _a above 1.
-            _a += 1;
+            // Each hit adds one, so any hit leaves turning above 1.
+            turning += 1;
             for (int i = 0; i < collision.gameObject.transform.parent.childCount; i++)
             {
                 // Only position is frozen, so the pieces can still rotate.

@@ -51,7 +51,7 @@ public class musicManager : define
     /// <param name="id"></param>
     public void changeMusic(int id)
     {
-        clecnTween();
+        cleanTween();
         string musicName = "Audios/Music/music_" + id;//得到背景音乐的路径
 
         _gameManager.MusicID = id;//设置现在播放的背景音乐ID
@@ -83,7 +83,7 @@ public class musicManager : define
     /// </summary>
     public void slowStop()
     {
-        clecnTween();
+        cleanTween();
         tween = DOTween.To(() => { return gameObject.GetComponent<AudioSource>().volume; }, x => { gameObject.GetComponent<AudioSource>().volume = x; }, 0, 1);
 
     }
@@ -92,10 +92,10 @@ public class musicManager : define
     /// </summary>
     public void slowPlay()
     {
-        clecnTween();
+        cleanTween();
         tween = DOTween.To(() => { return gameObject.GetComponent<AudioSource>().volume; }, x => { gameObject.GetComponent<AudioSource>().volume = x; }, 1, 1);
     }
-    private void clecnTween()
+    private void cleanTween()
     {
         if (tween != null)
         {

@@ -18,7 +18,7 @@ public class resistance : define
     /// <summary>
     /// Set on entry and never cleared, so the drift continues after the body leaves.
     /// </summary>
-    private bool MoveBool11;
+    private bool drifting;
     [Header("为负数向左移动并控制速度,向右相反")]
     public float Move=0.001f;
     [Header("水的阻力")]
@@ -30,7 +30,7 @@ public class resistance : define
     void Start()
     {
         _gameManager.Music.Stop();
-        MoveBool11 = false;
+        drifting = false;
     }
 
 
@@ -42,7 +42,7 @@ public class resistance : define
     private void FixedUpdate()
     {
 
-        if (ResistanceMove && MoveBool11)
+        if (ResistanceMove && drifting)
         {
 
             // This loop's a is a local that hides the field a, so the sound gate is not affected.
@@ -63,7 +63,7 @@ public class resistance : define
         if (collision.gameObject.tag == "Level")
         {
             
-           MoveBool11 = true;
+           drifting = true;
             collision.gameObject.transform.GetComponent<Rigidbody2D>().drag = Drag;
             if (a == 0)
             {

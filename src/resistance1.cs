@@ -18,7 +18,7 @@ public class resistance1 : define
     /// <summary>
     /// Turned on by entry and never reset, so the drift outlives the body's stay.
     /// </summary>
-    private bool MoveBool11;
+    private bool drifting;
     [Header("为负数向左移动并控制速度,向右相反,有纰漏请用正式版")]
     public float Move = 0.001f;
     [Header("水的阻力,有纰漏请用正式版")]
@@ -30,7 +30,7 @@ public class resistance1 : define
     void Start()
     {
         _gameManager.Music.Stop();
-        MoveBool11 = false;
+        drifting = false;
     }
 
 
@@ -41,7 +41,7 @@ public class resistance1 : define
 
     private void FixedUpdate()
     {
-        if (ResistanceMove && MoveBool11)
+        if (ResistanceMove && drifting)
         {
             // This loop's a is a local that hides the field a, so the sound gate is not affected.
             for (int a = 0; a < GameManager.layDown.gameObject.transform.parent.childCount; a++)
@@ -60,7 +60,7 @@ public class resistance1 : define
     {
         if (collision.gameObject.tag == "Level")
         {
-            MoveBool11 = true;
+            drifting = true;
             collision.gameObject.transform.GetComponent<Rigidbody2D>().drag = Drag;
             if (a == 0)
             {
