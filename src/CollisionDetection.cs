@@ -1,12 +1,12 @@
 /*
  * On its first Level-tagged collision, plays Musics[5] and, after a random delay, disables the
- * SpringJoint2D on the first child of its grandparent, releasing that joint. The field a starts at
- * 0 and is raised, so each instance reacts once.
+ * SpringJoint2D on the first child of its grandparent, releasing that joint. The field hitCount
+ * starts at 0 and is raised, so each instance reacts once.
  */
 using UnityEngine;
 
 public class CollisionDetection : define {
-    int a;
+    int hitCount;
     // Use this for initialization
     void Start () {
 		
@@ -19,9 +19,9 @@ public class CollisionDetection : define {
     private void OnCollisionEnter2D(Collision2D collision)
     {
         
-        if (collision.gameObject.tag == "Level" && a == 0)
+        if (collision.gameObject.tag == "Level" && hitCount == 0)
         {
-            a++;
+            hitCount++;
             _gameManager.Music.PlayOneShot(_gameManager.Musics[5]);
             
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(delegate ()

@@ -11,7 +11,7 @@ public class PaperDrop : define
     /// <summary>
     /// Zero means armed. The first entry raises it to 1, so the trigger acts once.
     /// </summary>
-    private int a = 0;
+    private int hitCount = 0;
     void Start()
     {
     }
@@ -22,9 +22,9 @@ public class PaperDrop : define
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.tag == "Level" && a == 0)
+        if (collision.gameObject.tag == "Level" && hitCount == 0)
         {
-            a++;
+            hitCount++;
             _gameManager.Music.PlayOneShot(_gameManager.Musics[5]);
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {

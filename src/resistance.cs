@@ -24,9 +24,9 @@ public class resistance : define
     [Header("水的阻力")]
     public float Drag=10f;
     /// <summary>
-    /// a allows the entry sound once, and b allows the delayed music stop once.
+    /// entryCount allows the entry sound once, and exitCount allows the delayed music stop once.
     /// </summary>
-    private int a,b;
+    private int entryCount,exitCount;
     void Start()
     {
         _gameManager.Music.Stop();
@@ -44,8 +44,6 @@ public class resistance : define
 
         if (ResistanceMove && drifting)
         {
-
-            // This loop's a is a local that hides the field a, so the sound gate is not affected.
             for (int a = 0; a < GameManager.layDown.gameObject.transform.parent.childCount; a++)
             {
                 // With the default Move of 0.001, each child shifts 0.00001 units per fixed step.
@@ -65,9 +63,9 @@ public class resistance : define
             
            drifting = true;
             collision.gameObject.transform.GetComponent<Rigidbody2D>().drag = Drag;
-            if (a == 0)
+            if (entryCount == 0)
             {
-                a++;
+                entryCount++;
                 _gameManager.Music.PlayOneShot(_gameManager.Musics[8]);
             }
 
@@ -79,9 +77,9 @@ public class resistance : define
         if (collision.gameObject.tag == "Level")
         {
             collision.gameObject.transform.transform.GetComponent<Rigidbody2D>().drag = 0;
-            if (b == 0)
+            if (exitCount == 0)
             {
-                b++;
+                exitCount++;
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
                     _gameManager.Music.Stop();

@@ -26,7 +26,7 @@ public class resistance1 : define
     /// <summary>
     /// Gate the one-time entry sound and the one-time delayed music stop.
     /// </summary>
-    private int a, b;
+    private int entryCount, exitCount;
     void Start()
     {
         _gameManager.Music.Stop();
@@ -43,7 +43,6 @@ public class resistance1 : define
     {
         if (ResistanceMove && drifting)
         {
-            // This loop's a is a local that hides the field a, so the sound gate is not affected.
             for (int a = 0; a < GameManager.layDown.gameObject.transform.parent.childCount; a++)
             {
                 // The integer Random.Range(85, 115) returns 85 to 114. With Move at 0.001, a step
@@ -62,9 +61,9 @@ public class resistance1 : define
         {
             drifting = true;
             collision.gameObject.transform.GetComponent<Rigidbody2D>().drag = Drag;
-            if (a == 0)
+            if (entryCount == 0)
             {
-                a++;
+                entryCount++;
                 _gameManager.Music.PlayOneShot(_gameManager.Musics[8]);
             }
 
@@ -76,9 +75,9 @@ public class resistance1 : define
         if (collision.gameObject.tag == "Level")
         {
             collision.gameObject.transform.transform.GetComponent<Rigidbody2D>().drag = 0;
-            if (b == 0)
+            if (exitCount == 0)
             {
-                b++;
+                exitCount++;
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
                     _gameManager.Music.Stop();

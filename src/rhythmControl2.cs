@@ -15,7 +15,7 @@ public class rhythmControl2 : define
     /// <summary>
     /// Zero until the first Mouth entry and 1 afterwards, so the move happens once.
     /// </summary>
-    private int a;
+    private int entryCount;
 
     // Start is called before the first frame update
     void Start()
@@ -57,9 +57,9 @@ public class rhythmControl2 : define
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.name == "Mouth" && a == 0)
+        if (collision.gameObject.name == "Mouth" && entryCount == 0)
         {
-            a++;
+            entryCount++;
             MouthMove.boolLay++;
             GameManager.images1[0].SetActive(false);
             collision.gameObject.transform.parent.position = pos.transform.position;

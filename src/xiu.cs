@@ -10,7 +10,7 @@ public class xiu : define
     /// <summary>
     /// 0 means armed and 1 means waiting, so hits during the wait make no sound.
     /// </summary>
-    private int a;
+    private int hitCount;
     void Start()
     {
     }
@@ -19,22 +19,22 @@ public class xiu : define
     }
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.tag == "Level" && a == 0)
+        if (collision.gameObject.tag == "Level" && hitCount == 0)
         {
-            a++;
+            hitCount++;
             _gameManager.Music.PlayOneShot(_gameManager.Musics[5]);
             if (transform.parent.name == "29")
             {
                 StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
                 {
-                    a = 0;
+                    hitCount = 0;
                 }, 0.5f));
             }
             // This also runs for "29", so that parent is re-armed at 0.5 seconds and reset again
             // at 1.5.
             StartCoroutine(DelayToInvoke.DelayToInvokeDo(() =>
             {
-                a = 0;
+                hitCount = 0;
             }, 1.5f));
         }
     }

@@ -1,13 +1,14 @@
 /*
  * Start plays the parent Animator's "State" state. The first Level-tagged collision plays a sound
- * and sets the Animator's bool1 parameter. After that a stays at 1, so further hits are ignored.
+ * and sets the Animator's bool1 parameter. After that hitCount stays at 1, so further hits are
+ * ignored.
  */
 using UnityEngine;
 using UnityEngine.UI;
 
 public class yezi : define
 {
-    private int a = 0;
+    private int hitCount = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,9 +22,9 @@ public class yezi : define
 
     private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collision.gameObject.tag == "Level" && a == 0)
+        if (collision.gameObject.tag == "Level" && hitCount == 0)
         {
-            a++;
+            hitCount++;
             _gameManager.Music.PlayOneShot(_gameManager.Musics[5]);
             transform.parent.GetComponent<Animator>().SetBool("bool1", true);
         }
